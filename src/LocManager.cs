@@ -48,4 +48,9 @@ public class LocManager : LMMonoSingleton<LocManager>
 	{
 		return Lookup(key);
 	}
+
+	public string bum(o key)
+	{
+		return Lookup(key);
+	}
 }

@@ -125,6 +125,12 @@ namespace UnityEngine
 		}
 	}
 
+	public enum VerticalWrapMode
+	{
+		Truncate = 0,
+		Overflow = 1,
+	}
+
 	public enum KeyCode
 	{
 		None = 0,

@@ -97,6 +97,7 @@ namespace UnityEngine.UI
 	{
 		public string text { get; set; } = string.Empty;
 		public int fontSize { get; set; } = 14;
+		public VerticalWrapMode verticalOverflow { get; set; }
 
 		/// <summary>Half the font size a character.</summary>
 		public float preferredWidth
@@ -109,6 +110,7 @@ namespace UnityEngine.UI
 			base.CopyStateTo(clone, map);
 			((Text)clone).text = text;
 			((Text)clone).fontSize = fontSize;
+			((Text)clone).verticalOverflow = verticalOverflow;
 		}
 	}
 
