@@ -85,7 +85,9 @@ namespace UnityEngine
 			{
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					bool serialized = (f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsNotSerialized && !f.IsInitOnly;
+					Type ft = f.FieldType;
+					bool serialized = (f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsNotSerialized && !f.IsInitOnly
+						&& !typeof(Delegate).IsAssignableFrom(ft) && (!ft.IsGenericType || ft.GetGenericTypeDefinition() == typeof(List<>));
 					if (!serialized || t.Assembly == typeof(Object).Assembly && t != typeof(Component))
 					{
 						continue;
@@ -103,7 +105,7 @@ namespace UnityEngine
 				Object mapped;
 				return map.TryGetValue(o, out mapped) ? mapped : o;
 			}
-			if (value is Array array && typeof(Object).IsAssignableFrom(array.GetType().GetElementType()))
+			if (value is Array array)
 			{
 				Array copy = (Array)array.Clone();
 				for (int i = 0; i < copy.Length; i++)
@@ -112,7 +114,7 @@ namespace UnityEngine
 				}
 				return copy;
 			}
-			if (value is IList list && value.GetType().IsGenericType && typeof(Object).IsAssignableFrom(value.GetType().GetGenericArguments()[0]))
+			if (value is IList list && value.GetType().IsGenericType)
 			{
 				IList copy = (IList)Activator.CreateInstance(value.GetType());
 				foreach (object item in list)
