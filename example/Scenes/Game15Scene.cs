@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using LotteryProto;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -9,54 +8,53 @@ using UnityEngine.UI;
 /// Unity's part for the lottery bet page: the page root with its (inactive) row template, as the
 /// scene and the row prefab hold them, and the player's clicks and picks.
 /// </summary>
-public static class Game15Scene
+internal static class Game15Scene
 {
 	public const int Rows = 2;
 
 	public static UIGame40Root Build()
 	{
 		GameObject page = new GameObject("UIGame40Root");
-		GameObject content = Child(page, "Content");
-		GameObject item = Child(content, "Game15Item");
-		item.SetActive(false);
-		Child(item, "TextTitle").AddComponent<Text>();
+		GameObject content = Inspector.Child(page, "Content");
+		GameObject item = Inspector.Child(content, "Game15Item", false);
+		Inspector.Child<Text>(item, "TextTitle");
 		Text dis = Label(item, "TextDis");
 		Text subtotal = Label(item, "TextSubtotal");
-		Text odds = Child(item, "TextOdds").AddComponent<Text>();
-		GameObject bet = Child(item, "ButtonBet");
-		Child(bet, "ImageBg").SetActive(false);
-		Child(bet, "TextS").AddComponent<Text>().text = "|";
-		Child(bet, "TextNum").AddComponent<Text>();
-		Child(bet, "Texth").AddComponent<Text>().text = "Stake";
+		Text odds = Inspector.Child<Text>(item, "TextOdds");
+		GameObject bet = Inspector.Child(item, "ButtonBet");
+		Inspector.Child(bet, "ImageBg", false);
+		Inspector.Child<Text>(bet, "TextS").text = "|";
+		Inspector.Child<Text>(bet, "TextNum");
+		Inspector.Child<Text>(bet, "Texth").text = "Stake";
 		Dropdown[] types = new Dropdown[4];
 		for (int i = 0; i < types.Length; i++)
 		{
-			types[i] = Child(item, "Dropdown" + i).AddComponent<Dropdown>();
+			types[i] = Inspector.Child<Dropdown>(item, "Dropdown" + i);
 			for (int j = 0; j < 4; j++)
 			{
 				types[i].options.Add(new Dropdown.OptionData(string.Empty));
 			}
 			types[i].options.Add(new Dropdown.OptionData("?"));
 			types[i].value = 4;
-			Child(Child(types[i].gameObject, "ImageGuess"), "Text").AddComponent<Text>();
-			Child(types[i].gameObject, "ImageMask").SetActive(false);
+			Inspector.Child<Text>(Inspector.Child(types[i].gameObject, "ImageGuess"), "Text");
+			Inspector.Child(types[i].gameObject, "ImageMask", false);
 		}
 		Game15Item row = item.AddComponent<Game15Item>();
-		Set(row, "txtDiscount", dis);
-		Set(row, "txtSubtotal", subtotal);
-		Set(row, "txtOdds", odds);
-		Set(row, "payBet", bet.AddComponent<Button>());
-		Set(row, "typeObj", types);
+		Inspector.Set(row, "txtDiscount", dis);
+		Inspector.Set(row, "txtSubtotal", subtotal);
+		Inspector.Set(row, "txtOdds", odds);
+		Inspector.Set(row, "payBet", bet.AddComponent<Button>());
+		Inspector.Set(row, "typeObj", types);
 
 		UIGame40Root root = page.AddComponent<UIGame40Root>();
 		root.curCountryId = 1;
 		root.curGameId = 2;
 		root.speace4D = 7;
 		root.betCount = 5;
-		Set(root, "itemTemplate", row);
-		Set(root, "itemCount", Rows);
-		Set(root, "multiple", 1000);
-		Set(root, "odds", 95);
+		Inspector.Set(root, "itemTemplate", row);
+		Inspector.Set(root, "itemCount", Rows);
+		Inspector.Set(root, "multiple", 1000);
+		Inspector.Set(root, "odds", 95);
 		return root;
 	}
 
@@ -123,23 +121,11 @@ public static class Game15Scene
 		Console.WriteLine("Reset: odds " + TextOf(row, "TextOdds").text + ", picks " + row.GetTypeCount() + ", amount " + row.GetBetAmount());
 	}
 
-	static GameObject Child(GameObject parent, string name)
-	{
-		GameObject child = new GameObject(name);
-		child.transform.SetParent(parent.transform, false);
-		return child;
-	}
-
 	// A shown amount with its "Texth" placeholder child.
 	static Text Label(GameObject parent, string name)
 	{
-		Text text = Child(parent, name).AddComponent<Text>();
-		Child(text.gameObject, "Texth").AddComponent<Text>().text = "-";
+		Text text = Inspector.Child<Text>(parent, name);
+		Inspector.Child<Text>(text.gameObject, "Texth").text = "-";
 		return text;
-	}
-
-	static void Set(object target, string field, object value)
-	{
-		target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
 	}
 }
