@@ -320,10 +320,8 @@ public class Game15Item : MonoBehaviour
 
     private void ShowSubtotal(float discount, int bet)
     {
-        // Display path uses a fixed 1000 instead of multiple, so it matches GetSubtotal only while
-        // multiple is 1000.
-        txtSubtotal.text = mp.bdr((int)((float)(bet * 1000) - (float)(bet * 1000) * (discount / 10000f)));
-        txtDiscount.text = mp.bdr((int)((float)(bet * 1000) * (discount / 10000f)));
+        txtSubtotal.text = mp.bdr((int)((float)(bet * multiple) - (float)(bet * multiple) * (discount / 10000f)));
+        txtDiscount.text = mp.bdr((int)((float)(bet * multiple) * (discount / 10000f)));
         // With no stake or no discount, the placeholder children are shown in place of the
         // amounts.
         if (bet == 0 || discount == 0f)

@@ -81,6 +81,13 @@ public class Game15Tests
 		Assert.Equal("1,250", TextOf(row, "TextDis").text);
 		Assert.True(TextOf(row, "TextSubtotal").enabled);
 		Assert.False(TextOf(row, "TextSubtotal/Texth").enabled);
+
+		// The amounts shown follow the row's multiple, as GetSubtotal does.
+		row.SetMultiple(100);
+		row.InputNumber(-1);
+		row.InputNumber(5);
+		Assert.Equal("2,375", TextOf(row, "TextSubtotal").text);
+		Assert.Equal("125", TextOf(row, "TextDis").text);
 	}
 
 	// The stake takes no leading zero and no more digits than betCount.
