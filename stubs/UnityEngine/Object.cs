@@ -439,11 +439,12 @@ namespace UnityEngine
 				b.Call("OnDestroy");
 				EngineLoop.behaviours.Remove(b);
 			}
-			destroyed = true;
+			// Removed while still alive: a destroyed Object equals every other destroyed one.
 			if (!(this is Transform))
 			{
 				gameObject.components.Remove(this);
 			}
+			destroyed = true;
 		}
 	}
 

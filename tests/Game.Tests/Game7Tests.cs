@@ -35,6 +35,7 @@ public class Game7Tests
 	{
 		Game7Scene.Scene s = Game7Scene.Build(enTableType.T24);
 		GameServer.TakeSent();
+		s.data.ShowDataPage(PageType.History, false);
 		s.data.SetData(PageType.History, Game7Scene.Row(true, "1001", 1200));
 		s.data.SetData(PageType.History, Game7Scene.Row(true, "1002", 300));
 		Assert.Equal(2, s.contentH.childCount);
