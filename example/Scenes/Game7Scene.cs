@@ -1,12 +1,13 @@
-// Unity's part for a Game7 table: the GameObjects its scene holds, the client's components with
-// their inspector fields, then the frames, clicks and player choices.
 using System;
-using System.Reflection;
 using Game7;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
+/// <summary>
+/// A Game7 table as its scene holds it: root, data panel with its four pages, bet table with the
+/// 24/36/50 layouts.
+/// </summary>
 public static class Game7Scene
 {
 	public sealed class Scene
@@ -43,43 +44,43 @@ public static class Game7Scene
 		s.root = sceneGo.AddComponent<UIGame7Root>();
 		s.root.CurAllBlind = Blinds;
 		s.root.CurOneChips = 100;
-		Set(s.root, "mTableType", tableType);
+		Inspector.Set(s.root, "mTableType", tableType);
 
-		GameObject dataGo = Go("data", sceneGo.transform);
+		GameObject dataGo = Inspector.Child(sceneGo, "data");
 		s.data = dataGo.AddComponent<UIGame7DataBase>();
-		s.payout = Go("payout", dataGo.transform).AddComponent<UIGame7DataPayout>();
-		Set(s.payout, "mLineTexts", Texts(s.payout.transform, 3));
-		s.statistic = Go("statistic", dataGo.transform).AddComponent<UIGame7DataStatistic>();
-		Set(s.statistic, "mCountTexts", Texts(s.statistic.transform, 3));
-		s.history = Go("history", dataGo.transform).AddComponent<UIGame7DataHistory>();
+		s.payout = Inspector.Child<UIGame7DataPayout>(dataGo, "payout");
+		Inspector.Set(s.payout, "mLineTexts", Texts(s.payout.transform, 3));
+		s.statistic = Inspector.Child<UIGame7DataStatistic>(dataGo, "statistic");
+		Inspector.Set(s.statistic, "mCountTexts", Texts(s.statistic.transform, 3));
+		s.history = Inspector.Child<UIGame7DataHistory>(dataGo, "history");
 		s.contentH = Scroll("scrollH", s.history.transform);
 		s.contentV = Scroll("scrollV", s.history.transform);
-		GameObject row = Go("row", s.history.transform);
+		GameObject row = Inspector.Child(s.history.gameObject, "row");
 		row.SetActive(false);
 		row.AddComponent<Button>();
 		foreach (string name in new[] { "text_game", "text_periode", "text_type", "text_amount", "text_balance" })
 		{
-			Go(name, row.transform).AddComponent<Text>().rectTransform.sizeDelta = new Vector2(120f, 30f);
+			Inspector.Child<Text>(row, name).rectTransform.sizeDelta = new Vector2(120f, 30f);
 		}
-		Set(s.history, "mContentH", s.contentH.gameObject);
-		Set(s.history, "mContentV", s.contentV.gameObject);
-		Set(s.history, "mItemPrefabH", row);
-		Set(s.history, "mItemPrefabV", row);
-		s.limit = Go("limit", dataGo.transform).AddComponent<UIGame7DataPayout>();
-		Set(s.limit, "mLineTexts", Texts(s.limit.transform, 3));
+		Inspector.Set(s.history, "mContentH", s.contentH.gameObject);
+		Inspector.Set(s.history, "mContentV", s.contentV.gameObject);
+		Inspector.Set(s.history, "mItemPrefabH", row);
+		Inspector.Set(s.history, "mItemPrefabV", row);
+		s.limit = Inspector.Child<UIGame7DataPayout>(dataGo, "limit");
+		Inspector.Set(s.limit, "mLineTexts", Texts(s.limit.transform, 3));
 
-		GameObject tableGo = Go("table", sceneGo.transform);
+		GameObject tableGo = Inspector.Child(sceneGo, "table");
 		s.table = tableGo.AddComponent<UIGame7TableChips>();
-		s.mask = Go("mask", tableGo.transform);
-		s.frameH = Go("frameH", tableGo.transform);
-		s.frameV = Go("frameV", tableGo.transform);
-		s.shadow = Go("shadow", tableGo.transform);
+		s.mask = Inspector.Child(tableGo, "mask");
+		s.frameH = Inspector.Child(tableGo, "frameH");
+		s.frameV = Inspector.Child(tableGo, "frameV");
+		s.shadow = Inspector.Child(tableGo, "shadow");
 		foreach (GameObject go in new[] { s.frameH, s.frameV, s.shadow })
 		{
 			go.AddComponent<Image>();
 			go.SetActive(false);
 		}
-		GameObject highLight = Go("highlight", tableGo.transform);
+		GameObject highLight = Inspector.Child(tableGo, "highlight");
 		highLight.SetActive(false);
 		s.chips = new Sprite[Blinds.Length];
 		for (int i = 0; i < s.chips.Length; i++)
@@ -87,28 +88,28 @@ public static class Game7Scene
 			s.chips[i] = new Sprite { name = "chip" + i };
 		}
 		s.tornH = new Sprite { name = "border_torn_h" };
-		Set(s.table, "mTableMaskGo", s.mask);
-		Set(s.table, "mTableFrameGoH", s.frameH);
-		Set(s.table, "mTableFrameGoV", s.frameV);
-		Set(s.table, "mTableShaodwGo", s.shadow);
-		Set(s.table, "mTableImgH", (RectTransform)Go("imgH", tableGo.transform).transform);
-		Set(s.table, "mTableImgV", (RectTransform)Go("imgV", tableGo.transform).transform);
-		Set(s.table, "mHighLightGo", highLight);
-		Set(s.table, "mChipsSprite", s.chips);
-		Set(s.table, "mErrorBetSprite", new Sprite { name = "chip_error" });
-		Set(s.table, "mBlueBkgSprite", new Sprite { name = "blue" });
-		Set(s.table, "mBorderFullSprite", new Sprite { name = "border_full" });
-		Set(s.table, "mBorderTornHSprite", s.tornH);
-		Set(s.table, "mBorderTornVSprite", new Sprite { name = "border_torn_v" });
+		Inspector.Set(s.table, "mTableMaskGo", s.mask);
+		Inspector.Set(s.table, "mTableFrameGoH", s.frameH);
+		Inspector.Set(s.table, "mTableFrameGoV", s.frameV);
+		Inspector.Set(s.table, "mTableShaodwGo", s.shadow);
+		Inspector.Set(s.table, "mTableImgH", (RectTransform)Inspector.Child(tableGo, "imgH").transform);
+		Inspector.Set(s.table, "mTableImgV", (RectTransform)Inspector.Child(tableGo, "imgV").transform);
+		Inspector.Set(s.table, "mHighLightGo", highLight);
+		Inspector.Set(s.table, "mChipsSprite", s.chips);
+		Inspector.Set(s.table, "mErrorBetSprite", new Sprite { name = "chip_error" });
+		Inspector.Set(s.table, "mBlueBkgSprite", new Sprite { name = "blue" });
+		Inspector.Set(s.table, "mBorderFullSprite", new Sprite { name = "border_full" });
+		Inspector.Set(s.table, "mBorderTornHSprite", s.tornH);
+		Inspector.Set(s.table, "mBorderTornVSprite", new Sprite { name = "border_torn_v" });
 		s.item24 = Item(s.table, "table24", 24);
 		s.item36 = Item(s.table, "table36", 36);
 		s.item50 = Item(s.table, "table50", 50);
-		Set(s.table, "mTableChipsItem24", s.item24);
-		Set(s.table, "mTableChipsItem36", s.item36);
-		Set(s.table, "mTableChipsItem50", s.item50);
+		Inspector.Set(s.table, "mTableChipsItem24", s.item24);
+		Inspector.Set(s.table, "mTableChipsItem36", s.item36);
+		Inspector.Set(s.table, "mTableChipsItem50", s.item50);
 
-		Set(s.root, "mDataPanel", s.data);
-		Set(s.root, "mTableChips", s.table);
+		Inspector.Set(s.root, "mDataPanel", s.data);
+		Inspector.Set(s.root, "mTableChips", s.table);
 		sceneGo.SetActive(true);
 		EngineLoop.Tick(0.02f);
 		return s;
@@ -117,32 +118,32 @@ public static class Game7Scene
 	/// <summary>Numbered cells, then the extern cells (two here), each with chip, count and blue.</summary>
 	static UIGame7TableChipsItem Item(UIGame7TableChips table, string name, int numbers)
 	{
-		GameObject go = Go(name, table.transform);
+		GameObject go = Inspector.Child(table.gameObject, name);
 		UIGame7TableChipsItem item = go.AddComponent<UIGame7TableChipsItem>();
 		foreach (string side in new[] { "H", "V" })
 		{
-			Transform rect = Go("rect" + side, go.transform).transform;
+			Transform rect = Inspector.Child(go, "rect" + side).transform;
 			for (int i = 0; i < numbers + 2; i++)
 			{
-				GameObject cell = Go(i.ToString(), rect);
+				GameObject cell = Inspector.Child(rect.gameObject, i.ToString());
 				cell.AddComponent<Button>();
-				Go("chip", cell.transform).AddComponent<Image>().gameObject.SetActive(false);
-				Go("count", cell.transform).AddComponent<Text>();
-				Go("blue", cell.transform).AddComponent<Image>().gameObject.SetActive(false);
+				Inspector.Child<Image>(cell, "chip").gameObject.SetActive(false);
+				Inspector.Child<Text>(cell, "count");
+				Inspector.Child<Image>(cell, "blue").gameObject.SetActive(false);
 			}
-			Set(item, "mRect" + side, (RectTransform)rect);
+			Inspector.Set(item, "mRect" + side, (RectTransform)rect);
 		}
-		Set(item, "mTableChips", table);
-		Set(item, "mNumberCount", numbers);
-		Set(item, "mSpecialTransforms", new RectTransform[0]);
+		Inspector.Set(item, "mTableChips", table);
+		Inspector.Set(item, "mNumberCount", numbers);
+		Inspector.Set(item, "mSpecialTransforms", new RectTransform[0]);
 		return item;
 	}
 
 	static Transform Scroll(string name, Transform parent)
 	{
-		GameObject scroll = Go(name, parent);
+		GameObject scroll = Inspector.Child(parent.gameObject, name);
 		scroll.AddComponent<ScrollRect>();
-		return Go("content", Go("viewport", scroll.transform).transform).transform;
+		return Inspector.Child(Inspector.Child(scroll, "viewport"), "content").transform;
 	}
 
 	static Text[] Texts(Transform parent, int count)
@@ -150,30 +151,9 @@ public static class Game7Scene
 		Text[] texts = new Text[count];
 		for (int i = 0; i < count; i++)
 		{
-			texts[i] = Go("line" + i, parent).AddComponent<Text>();
+			texts[i] = Inspector.Child<Text>(parent.gameObject, "line" + i);
 		}
 		return texts;
-	}
-
-	static GameObject Go(string name, Transform parent)
-	{
-		GameObject go = new GameObject(name);
-		go.transform.SetParent(parent, false);
-		return go;
-	}
-
-	static void Set(object target, string field, object value)
-	{
-		for (Type t = target.GetType(); t != null; t = t.BaseType)
-		{
-			FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-			if (f != null)
-			{
-				f.SetValue(target, value);
-				return;
-			}
-		}
-		throw new MissingFieldException(target.GetType().Name, field);
 	}
 
 	public static void Click(Transform t)
