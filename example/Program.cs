@@ -9,5 +9,6 @@ public static class Program
 		LabelScene.Demo();
 		LobbyScene.Demo();
 		Game15Scene.Demo();
+		Game7Scene.Demo();
 	}
 }
