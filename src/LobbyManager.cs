@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using ClientProto;
+using MessageCore;
 using UnityEngine;
 
 /// <summary>
@@ -19,5 +22,43 @@ public class LobbyManager : LMMonoSingleton<LobbyManager>
 	{
 		GameObject page = UIManager.GetInstance().LgUiOpenPageByType(type.ToString(), false);
 		page.GetComponent<UIBankDetailPage>().ShowDetail(date, pageIndex);
+	}
+
+	/// <summary>
+	/// The last room-enter reply.
+	/// </summary>
+	public SC_CMD_ROOM_ENTER_body mRoomEnterInfo;
+
+	public List<string> mRoleMessageList = new List<string>();
+
+	private float mRevertGameServerTime;
+
+	private string mBackReasonStr = string.Empty;
+
+	public void SetRevertGameServerTime(float time)
+	{
+		mRevertGameServerTime = time;
+	}
+
+	/// <summary>
+	/// Asks the server for the room again; its room-enter reply restores the table.
+	/// </summary>
+	public void RequestRevertGame()
+	{
+		CS_CMD_ROOM_ENTER _enter = new CS_CMD_ROOM_ENTER();
+		_enter.cmd = (int)ECommandId.CMD_ROOM_ENTER;
+		_enter.gameid = mRoomEnterInfo.gameid;
+		_enter.roomid = mRoomEnterInfo.roomid;
+		LMHotUpdateManager.sendMessage(JsonUtility.ToJson(_enter), false);
+	}
+
+	public void SetBackReasonStr(string reason)
+	{
+		mBackReasonStr = reason;
+	}
+
+	public string GetBackReasonStr()
+	{
+		return mBackReasonStr;
 	}
 }

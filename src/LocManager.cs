@@ -53,4 +53,24 @@ public class LocManager : LMMonoSingleton<LocManager>
 	{
 		return Lookup(key);
 	}
+
+	public string GetText(Game6LocKey key)
+	{
+		return Lookup(key);
+	}
+
+	public string GetText(CommonLocKey key)
+	{
+		return Lookup(key);
+	}
+
+	public string GetText(c key)
+	{
+		return Lookup(key);
+	}
+
+	public string GetAudioLanguageText(localizationAudito key)
+	{
+		return Lookup(key);
+	}
 }

@@ -252,6 +252,11 @@ public class UIGame6Root : MonoBehaviour
         }
     }
 
+    private void Start()
+    {
+        MyStart();
+    }
+
     public static UIGame6Root Instance()
     {
         return _instance;

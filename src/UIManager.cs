@@ -12,7 +12,14 @@ public class UIManager : LMMonoSingleton<UIManager>
 	{
 		{ UIPageType.Lobby_BankDetail.ToString(), typeof(UIBankDetailPage) },
 		{ UIPageType.NumberGame_BankDetail.ToString(), typeof(UIBankDetailPage) },
+		{ Game6.UIGame6Config.S_GAME6_TIPSPAGE, typeof(UIGame6TipsPage) },
+		{ Game6.UIGame6Config.S_GAME6_TISHIPAGE, typeof(Game6.UIGame6TishiPage) },
+		{ Game6.UIGame6Config.S_GAME6_EDITFULPAGE, typeof(UIGame6EditFULPage) },
+		{ LobbyConfig.S_BANK_PAGE, typeof(UIBankPageForVertical) },
+		{ LobbyConfig.S_BANK_WMECHINE_PAGE, typeof(UIBankWlunixPage) },
 	};
+
+	public const string S_DIALOG_LOADING_NAME = UiPrefabPath.S_DIALOG_LOADING_PREFAB_PATH;
 
 	private readonly Dictionary<string, GameObject> mPages = new Dictionary<string, GameObject>();
 
@@ -44,5 +51,20 @@ public class UIManager : LMMonoSingleton<UIManager>
 		{
 			page.SetActive(false);
 		}
+	}
+
+	private string mCurSceneName;
+
+	public string GetCurSceneName()
+	{
+		return mCurSceneName;
+	}
+
+	/// <summary>
+	/// Moves the client to that scene state ("CStateHome", "CStateGame"); the engine loads its scene.
+	/// </summary>
+	public void ChangeSceneState(string sceneName, bool isLoading)
+	{
+		mCurSceneName = sceneName;
 	}
 }

@@ -124,6 +124,16 @@ namespace UnityEngine
 			get { return new Color(1f, 1f, 1f, 1f); }
 		}
 
+		public static Color red
+		{
+			get { return new Color(1f, 0f, 0f, 1f); }
+		}
+
+		public static Color black
+		{
+			get { return new Color(0f, 0f, 0f, 1f); }
+		}
+
 		public static bool operator ==(Color x, Color y) { return x.r == y.r && x.g == y.g && x.b == y.b && x.a == y.a; }
 		public static bool operator !=(Color x, Color y) { return !(x == y); }
 

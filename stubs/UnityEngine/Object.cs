@@ -535,6 +535,11 @@ namespace UnityEngine
 	{
 		internal readonly List<Coroutine> coroutines = new List<Coroutine>();
 
+		public static void print(object message)
+		{
+			Debug.Log(message);
+		}
+
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
 			if (!gameObject.activeInHierarchy)

@@ -1,0 +1,16 @@
+namespace ClientProto
+{
+    /// <summary>
+    /// The room-enter reply.
+    /// </summary>
+    public class SC_CMD_ROOM_ENTER_body
+    {
+        public string gameid;
+
+        public string roomid;
+
+        public bool isReconnect;
+
+        public FixRoomInfo roomInfo;
+    }
+}
