@@ -10,5 +10,6 @@ public static class Program
 		LobbyScene.Demo();
 		Game15Scene.Demo();
 		Game7Scene.Demo();
+		Game6Scene.Demo();
 	}
 }

@@ -124,8 +124,12 @@ public class UIGame6Chips : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// 桌面筹码信息: the seat's credit and bets, the prize table
+    /// </summary>
     public void SetChipsInfo(SC_SUBS_GAME_STATUS _status)
     {
+        SetTFCrditValue(_status.nowPlayer.totalJetton, false, true);
         SetChipsPrize(_status.murniWinGet);
         SetChipsCount(_status.gameStatus, false, _status.nowPlayer.betLists);
     }
