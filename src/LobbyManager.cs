@@ -5,6 +5,16 @@ using UnityEngine;
 /// </summary>
 public class LobbyManager : LMMonoSingleton<LobbyManager>
 {
+	/// <summary>
+	/// The last room-enter reply.
+	/// </summary>
+	public ClientProto.SC_CMD_ROOM_ENTER_body mRoomEnterInfo;
+
+	public ClientProto.SC_CMD_ROOM_ENTER_body GetRespRoomEnterData()
+	{
+		return mRoomEnterInfo;
+	}
+
 	public void ShowLobbyBankDetail(UIPageType type, string date, int pageIndex)
 	{
 		ShowBankDetail(type, date, pageIndex);

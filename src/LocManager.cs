@@ -48,4 +48,14 @@ public class LocManager : LMMonoSingleton<LocManager>
 	{
 		return Lookup(key);
 	}
+
+	public string GetString(LocConsts key)
+	{
+		return Lookup(key);
+	}
+
+	public string btu(LocConsts key)
+	{
+		return GetString(key);
+	}
 }

@@ -26,6 +26,16 @@ public class SoundManager : LMMonoSingleton<SoundManager>
 		mSoundSource.Play();
 	}
 
+	public void PlayAudio(AudioType type)
+	{
+		PlaySound(type.ToString());
+	}
+
+	public void cbb(mt type)
+	{
+		PlayAudio((AudioType)type);
+	}
+
 	public void PlayMusic(string name, bool loop)
 	{
 		mMusicSource.clip = Resources.Load<AudioClip>("Sound/" + name);

@@ -183,7 +183,7 @@ public class UIGame4PlayerPoker : MonoBehaviour
     /// <param name="cards">牌</param>
     /// <param name="isCardArrange">播放整牌动画</param>
     /// <param name="delayTime">整牌动画播放时间</param>
-    public void SetOpenCards(int[] cards, bool isCardArrange = false, float delayTime = 0)
+    public void CardAnimationForIsNumMove(int[] cards, bool isCardArrange = false, float delayTime = 0)
     {
         SetHeadGray(false);
         for (int i = 0; i < mOpenPokerArray.Length; i++)
@@ -619,7 +619,7 @@ public class UIGame4PlayerPoker : MonoBehaviour
     /// <param name="checkAllIn">为零时显示全下</param>
     public void SetChips(long chips, bool checkAllIn)
     {
-        // The chip count is written back into the shared RoomMember, so GetChips and GetJetton
+        // The chip count is written back into the shared RoomMember, so GetChips and GetPlayerChip
         // return this value afterwards.
         if (mRoomMember != null)
         {
@@ -804,7 +804,7 @@ public class UIGame4PlayerPoker : MonoBehaviour
     /// </summary>
     /// <param name="cards">牌</param>
     /// <param name="flag">未使用</param>
-    public void ShowSettleCards(int[] cards, bool flag)
+    public void SetMyHoldInitCard(int[] cards, bool flag)
     {
         for (int i = 0; i < mOpenPokerArray.Length; i++)
         {
@@ -878,7 +878,7 @@ public class UIGame4PlayerPoker : MonoBehaviour
     /// </summary>
     /// <param name="chips">筹码</param>
     /// <param name="checkAllIn">为零时显示全下</param>
-    public void UpdateChips(long chips, bool checkAllIn)
+    public void SetPlayerChip(long chips, bool checkAllIn = true)
     {
         if (mRoomMember != null)
         {
@@ -913,11 +913,11 @@ public class UIGame4PlayerPoker : MonoBehaviour
     /// </summary>
     /// <param name="betState">下注状态</param>
     /// <param name="amount">下注额</param>
-    public void SetBetChip(enTPBetState betState, long amount)
+    public void Start_ChipFinalToTurn(em_BET_OPT betState, long amount)
     {
         // States not listed below fall back to the big-blind style.
         UIGame4PlayerChip.eChipType chipType = UIGame4PlayerChip.eChipType.BIG_BLIND;
-        switch (betState)
+        switch ((enTPBetState)betState)
         {
             case enTPBetState.enTPBetState_ALLIN:
             case enTPBetState.enTPBetState_BET:
@@ -963,7 +963,7 @@ public class UIGame4PlayerPoker : MonoBehaviour
     /// <summary>
     /// 新一轮开始时重置座位显示
     /// </summary>
-    public void ResetSeatForRound()
+    public void ClearMyHoldCard()
     {
         if (mAnimator != null)
         {
@@ -1121,7 +1121,7 @@ public class UIGame4PlayerPoker : MonoBehaviour
     /// <summary>
     /// 显示庄家标示并移动到初始位置
     /// </summary>
-    public Tween ShowBanker(bool show, Transform targetTransform, bool isFast = false)
+    public Tween SetManager(bool show, Transform targetTransform = null, bool isFast = false)
     {
         if (show)
         {
@@ -1214,7 +1214,7 @@ public class UIGame4PlayerPoker : MonoBehaviour
         SetCardTypeText(LMMonoSingleton<LocManager>.GetInstance().btu(KEY_GAME4_FEE).Replace("{MONEY}", fee.ToString()), 1.5f);
     }
 
-    public long GetJetton()
+    public long GetPlayerChip()
     {
         if (mRoomMember != null)
         {
@@ -1233,7 +1233,7 @@ public class UIGame4PlayerPoker : MonoBehaviour
         this.mHeadImage.transform.Find("touxiang").gameObject.SetActive(false);
     }
 
-    public void PlayFlipCardAnimation()
+    public void OpenMyCardAnimation()
     {
         if (mAnimator != null)
         {
@@ -1245,7 +1245,7 @@ public class UIGame4PlayerPoker : MonoBehaviour
     /// <summary>
     /// 播放获得筹码动画并显示服务费
     /// </summary>
-    public void ShowWinChips(long chips, long winChips, long fee)
+    public void UpdatePot(long chips, long winChips, long fee)
     {
         if (mGetChipsAnimation != null)
         {
@@ -1306,7 +1306,7 @@ public class UIGame4PlayerPoker : MonoBehaviour
     /// <summary>
     /// 根据历史成员信息设置座位。
     /// </summary>
-    public void ApplyHistoryMember(hisMemberInfo tmpMemberInfo, bool show)
+    public void SetPlayerData(hisMemberInfo tmpMemberInfo, bool show)
     {
         int[] handCards = tmpMemberInfo.handCards;
         string icon = tmpMemberInfo.icon;
@@ -1443,7 +1443,7 @@ public class UIGame4PlayerPoker : MonoBehaviour
         }
     }
 
-    public UIGame4SendCardAnimation FetchSendCardAnimation()
+    public UIGame4SendCardAnimation GetUIGame4SendCardAnimation()
     {
         return mSendCardAnimation;
     }
@@ -1489,7 +1489,7 @@ public class UIGame4PlayerPoker : MonoBehaviour
     /// <summary>
     /// Hides the timer.
     /// </summary>
-    public void StopTimer()
+    public void HideTime(bool hide)
     {
         if (mTimeCutdown != null)
         {
@@ -1571,7 +1571,7 @@ public class UIGame4PlayerPoker : MonoBehaviour
     /// <summary>
     /// 显示计时器
     /// </summary>
-    public void StartTimer(int time, int maxTime)
+    public void SetTime(int time, int maxTime)
     {
         if (mTimeCutdown != null)
         {
@@ -1586,7 +1586,7 @@ public class UIGame4PlayerPoker : MonoBehaviour
     /// <summary>
     /// 显示结算效果
     /// </summary>
-    public void ShowPotResult(PotCmpRes result)
+    public void ShowPotCmpRes(PotCmpRes result)
     {
         if (mPlayerResult != null)
         {
@@ -1639,7 +1639,7 @@ public class UIGame4PlayerPoker : MonoBehaviour
     /// <summary>
     /// 标出组成最终牌型的手牌
     /// </summary>
-    public void HighlightBestCards(CmpPlayer player, int[] bestCards)
+    public void ShowStatusNum(CmpPlayer player, int[] bestCards)
     {
         int[] handCards = player.cardList;
         // 分隔
@@ -1688,7 +1688,7 @@ public class UIGame4PlayerPoker : MonoBehaviour
     /// </summary>
     /// <param name="text">文字</param>
     /// <param name="delay">延迟显示时间</param>
-    public void ShowCardTypeText(string text, float delay = -1f)
+    public void SetScoreState(string text, float delay = -1f)
     {
         if (delay > 0)
         {
@@ -1706,7 +1706,7 @@ public class UIGame4PlayerPoker : MonoBehaviour
     /// <summary>
     /// 设置房间成员。
     /// </summary>
-    public void SetMember(ClientProto.RoomMember member)
+    public void SetPlayerData(ClientProto.RoomMember member)
     {
         mRoomMember = member;
         SetNickName(member.name);
@@ -1748,5 +1748,118 @@ public class UIGame4PlayerPoker : MonoBehaviour
         {
             mCardTypeAndFee.text = string.Empty;
         }
+    }
+
+    /// <summary>
+    /// 新底池：在玩的座位把下注筹码收进底池
+    /// </summary>
+    public void AnimationNewPot(long newPot, bool isPlaying)
+    {
+        if (isPlaying)
+        {
+            ChipTurnToPool();
+        }
+    }
+
+    /// <summary>
+    /// 开牌：手牌从原大小的零缩放到原大小（needPos 时先放到 parent 的位置），返回该动画；关牌时隐藏手牌并返回 null
+    /// </summary>
+    public Tween OpenCard(bool bOpen, Transform parent, bool needPos = false)
+    {
+        if (bOpen)
+        {
+            mHandCardRoot.SetActive(true);
+            if (needPos)
+            {
+                mHandCardRoot.transform.position = parent.position;
+            }
+            mHandCardRoot.transform.localScale = Vector3.zero;
+            return mHandCardRoot.transform.DOScale(Vector3.one, 0.3f);
+        }
+        mHandCardRoot.SetActive(false);
+        return null;
+    }
+
+    /// <summary>
+    /// 设置玩家状态，倍数大于零时显示等待
+    /// </summary>
+    public void SetStatus(float multiple)
+    {
+        SetWaiting(multiple > 0);
+    }
+
+    /// <summary>
+    /// 清空座位上的玩家
+    /// </summary>
+    public void ClearPlayerData()
+    {
+        mRoomMember = null;
+        mNickName.text = string.Empty;
+        mChipsText.text = string.Empty;
+        ClearMyHoldCard();
+    }
+
+    /// <summary>
+    /// 手牌移动目标
+    /// </summary>
+    public Transform GetCardPoolTransform()
+    {
+        return mTargetTransform;
+    }
+
+    /// <summary>
+    /// 隐藏所有牌
+    /// </summary>
+    public void CardEliminateAll()
+    {
+        for (int i = 0; i < mOpenPokerArray.Length; i++)
+        {
+            mOpenPokerArray[i].gameObject.SetActive(false);
+        }
+        for (int i = 0; i < mUnOpenPokerArray.Length; i++)
+        {
+            mUnOpenPokerArray[i].gameObject.SetActive(false);
+        }
+        for (int i = 0; i < mOpenPokerMaskArray.Length; i++)
+        {
+            mOpenPokerMaskArray[i].gameObject.SetActive(false);
+        }
+    }
+
+    /// <summary>
+    /// 停止发牌动画
+    /// </summary>
+    public void HideSendCard()
+    {
+        mSendCardAnimation.StopAnimation();
+    }
+
+    /// <summary>
+    /// 下注筹码移到底池
+    /// </summary>
+    public void ChipTurnToPool()
+    {
+        if (mPlayerChip != null)
+        {
+            mPlayerChip.MoveToPool();
+        }
+    }
+
+    /// <summary>
+    /// 隐藏计时器、结算效果和下注筹码
+    /// </summary>
+    public void ResetData()
+    {
+        HideTime(true);
+        HideResult();
+        HideBetChip();
+    }
+
+    /// <summary>
+    /// 清除牌型提示
+    /// </summary>
+    public void ClearTips()
+    {
+        SetCardTypeText(string.Empty);
     }
 }

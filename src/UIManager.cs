@@ -12,6 +12,8 @@ public class UIManager : LMMonoSingleton<UIManager>
 	{
 		{ UIPageType.Lobby_BankDetail.ToString(), typeof(UIBankDetailPage) },
 		{ UIPageType.NumberGame_BankDetail.ToString(), typeof(UIBankDetailPage) },
+		{ GetTakeCoinPageRes(), typeof(UITakeCoinPage) },
+		{ mn.bab(), typeof(UIGame4ProfilePage) },
 	};
 
 	private readonly Dictionary<string, GameObject> mPages = new Dictionary<string, GameObject>();
@@ -34,7 +36,18 @@ public class UIManager : LMMonoSingleton<UIManager>
 			mPages[key] = page;
 		}
 		page.SetActive(true);
+		page.transform.SetAsLastSibling();
 		return page;
+	}
+
+	public static GameObject OpenUIPage(string res, bool isCache)
+	{
+		return GetInstance().LgUiOpenPageByType(res, isCache);
+	}
+
+	public static string GetTakeCoinPageRes()
+	{
+		return "UITakeCoinPage";
 	}
 
 	public void CloseDialogByName(string key)

@@ -1,0 +1,10 @@
+namespace ClientProto
+{
+	/// <summary>
+	/// The logged-in account.
+	/// </summary>
+	public class AccountBaseInfo
+	{
+		public long coin;
+	}
+}

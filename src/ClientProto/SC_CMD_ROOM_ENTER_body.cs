@@ -1,0 +1,11 @@
+namespace ClientProto
+{
+    /// <summary>
+    /// 进入房间的回复
+    /// </summary>
+    public class SC_CMD_ROOM_ENTER_body
+    {
+        public string gameid;
+        public FixRoomInfo roomInfo;
+    }
+}
