@@ -8,5 +8,6 @@ public static class Program
 	{
 		LabelScene.Demo();
 		LobbyScene.Demo();
+		Game4Scene.Demo();
 	}
 }

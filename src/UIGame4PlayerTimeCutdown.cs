@@ -18,8 +18,8 @@ public class UIGame4PlayerTimeCutdown : MonoBehaviour
     public void lmj(int time, int maxTime)
     {
         mLeftTime = maxTime - time;
+        mTimeText.text = ((int)Math.Ceiling(mLeftTime)).ToString();
         gameObject.SetActive(true);
-        Update();
     }
 
     public void lml()
@@ -29,7 +29,7 @@ public class UIGame4PlayerTimeCutdown : MonoBehaviour
 
     void Update()
     {
-        mTimeText.text = ((int)Math.Ceiling(mLeftTime)).ToString();
         mLeftTime = Math.Max(0f, mLeftTime - Time.deltaTime);
+        mTimeText.text = ((int)Math.Ceiling(mLeftTime)).ToString();
     }
 }
