@@ -1762,7 +1762,7 @@ public class UIGame4PlayerPoker : MonoBehaviour
     }
 
     /// <summary>
-    /// 开牌：手牌从原大小的零缩放到原大小（needPos 时先放到 parent 的位置），返回该动画；关牌时隐藏手牌并返回 null
+    /// 开牌：手牌从零放大到原大小（needPos 时先放到 parent 的位置）并返回该动画；关牌时隐藏手牌并返回 null
     /// </summary>
     public Tween OpenCard(bool bOpen, Transform parent, bool needPos = false)
     {
@@ -1781,7 +1781,7 @@ public class UIGame4PlayerPoker : MonoBehaviour
     }
 
     /// <summary>
-    /// 设置玩家状态，倍数大于零时显示等待
+    /// 设置玩家状态：倍数大于零时显示等待，否则隐藏
     /// </summary>
     public void SetStatus(float multiple)
     {
