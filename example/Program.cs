@@ -8,6 +8,8 @@ public static class Program
 	{
 		LabelScene.Demo();
 		LobbyScene.Demo();
+		Game15Scene.Demo();
+		Game7Scene.Demo();
 		Game4Scene.Demo();
 	}
 }

@@ -49,6 +49,11 @@ public class LocManager : LMMonoSingleton<LocManager>
 		return Lookup(key);
 	}
 
+	public string bum(o key)
+	{
+		return Lookup(key);
+	}
+
 	public string GetString(LocConsts key)
 	{
 		return Lookup(key);

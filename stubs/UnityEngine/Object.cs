@@ -42,7 +42,7 @@ namespace UnityEngine
 
 		public override bool Equals(object other)
 		{
-			return other is Object o ? this == o : other == null && this == null;
+			return ReferenceEquals(this, other);
 		}
 
 		public override int GetHashCode()
@@ -439,11 +439,11 @@ namespace UnityEngine
 				b.Call("OnDestroy");
 				EngineLoop.behaviours.Remove(b);
 			}
-			destroyed = true;
 			if (!(this is Transform))
 			{
 				gameObject.components.Remove(this);
 			}
+			destroyed = true;
 		}
 	}
 
