@@ -11,5 +11,6 @@ public static class Program
 		Game15Scene.Demo();
 		Game7Scene.Demo();
 		Game6Scene.Demo();
+		Game4Scene.Demo();
 	}
 }

@@ -8,6 +8,16 @@ using UnityEngine;
 /// </summary>
 public class LobbyManager : LMMonoSingleton<LobbyManager>
 {
+	/// <summary>
+	/// The last room-enter reply.
+	/// </summary>
+	public ClientProto.SC_CMD_ROOM_ENTER_body mRoomEnterInfo;
+
+	public ClientProto.SC_CMD_ROOM_ENTER_body GetRespRoomEnterData()
+	{
+		return mRoomEnterInfo;
+	}
+
 	public void ShowLobbyBankDetail(UIPageType type, string date, int pageIndex)
 	{
 		ShowBankDetail(type, date, pageIndex);
@@ -23,11 +33,6 @@ public class LobbyManager : LMMonoSingleton<LobbyManager>
 		GameObject page = UIManager.GetInstance().LgUiOpenPageByType(type.ToString(), false);
 		page.GetComponent<UIBankDetailPage>().ShowDetail(date, pageIndex);
 	}
-
-	/// <summary>
-	/// The last room-enter reply.
-	/// </summary>
-	public SC_CMD_ROOM_ENTER_body mRoomEnterInfo;
 
 	public List<string> mRoleMessageList = new List<string>();
 

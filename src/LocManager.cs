@@ -54,6 +54,16 @@ public class LocManager : LMMonoSingleton<LocManager>
 		return Lookup(key);
 	}
 
+	public string GetString(LocConsts key)
+	{
+		return Lookup(key);
+	}
+
+	public string btu(LocConsts key)
+	{
+		return GetString(key);
+	}
+
 	public string GetText(Game6LocKey key)
 	{
 		return Lookup(key);

@@ -1,11 +1,15 @@
-using ClientProto;
-using UnityEngine;
-
 /// <summary>
-/// The logged-in account and the rules the login gave this client.
+/// The logged-in account.
 /// </summary>
 public class LoginManager : LMMonoSingleton<LoginManager>
 {
+	public ClientProto.AccountBaseInfo mAccountBaseInfo = new ClientProto.AccountBaseInfo();
+
+	public ClientProto.AccountBaseInfo GetLocalUserData()
+	{
+		return mAccountBaseInfo;
+	}
+
 	/// <summary>
 	/// The live app's identifier; that app's cashier opens the machine bank page.
 	/// </summary>
@@ -14,8 +18,6 @@ public class LoginManager : LMMonoSingleton<LoginManager>
 	public static bool IsBankRequireRule;
 
 	public static bool IsVerticalMode;
-
-	public AccountBaseInfo mAccountBaseInfo = new AccountBaseInfo();
 
 	private bool mShowBankIcon = true;
 

@@ -17,6 +17,8 @@ public class UIManager : LMMonoSingleton<UIManager>
 		{ Game6.UIGame6Config.S_GAME6_EDITFULPAGE, typeof(UIGame6EditFULPage) },
 		{ LobbyConfig.S_BANK_PAGE, typeof(UIBankPageForVertical) },
 		{ LobbyConfig.S_BANK_WMECHINE_PAGE, typeof(UIBankWlunixPage) },
+		{ GetTakeCoinPageRes(), typeof(UITakeCoinPage) },
+		{ mn.bab(), typeof(UIGame4ProfilePage) },
 	};
 
 	public const string S_DIALOG_LOADING_NAME = UiPrefabPath.S_DIALOG_LOADING_PREFAB_PATH;
@@ -41,7 +43,18 @@ public class UIManager : LMMonoSingleton<UIManager>
 			mPages[key] = page;
 		}
 		page.SetActive(true);
+		page.transform.SetAsLastSibling();
 		return page;
+	}
+
+	public static GameObject OpenUIPage(string res, bool isCache)
+	{
+		return GetInstance().LgUiOpenPageByType(res, isCache);
+	}
+
+	public static string GetTakeCoinPageRes()
+	{
+		return "UITakeCoinPage";
 	}
 
 	public void CloseDialogByName(string key)

@@ -7,4 +7,9 @@ public static class mp
     {
         return value.ToString("#,0", CultureInfo.InvariantCulture);
     }
+
+    public static string bds(long value)
+    {
+        return value.ToString("#,0", CultureInfo.InvariantCulture);
+    }
 }

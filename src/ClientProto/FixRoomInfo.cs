@@ -1,7 +1,7 @@
 namespace ClientProto
 {
     /// <summary>
-    /// The room's data; fixRoomPrivate is the game's own JSON.
+    /// 房间信息；fixRoomPrivate 是该游戏自己的房间 JSON
     /// </summary>
     public class FixRoomInfo
     {

@@ -1,7 +1,7 @@
 namespace ClientProto
 {
     /// <summary>
-    /// The room-enter reply.
+    /// 进入房间的回复
     /// </summary>
     public class SC_CMD_ROOM_ENTER_body
     {
