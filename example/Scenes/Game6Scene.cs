@@ -11,8 +11,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 /// <summary>
-/// A Game6 (seven poker) table as its scene holds it: root with its buttons and texts, card and
-/// sport poker views, chips, user bar and result control; entered with a room-enter reply.
+/// A Game6 (seven poker) table as its scene holds it, entered with a room-enter reply.
 /// </summary>
 public static class Game6Scene
 {
@@ -132,8 +131,7 @@ public static class Game6Scene
 			"mEffectAudioSource", s.effect, "mLYMBtnCardSpt", new Sprite { name = "btn_card" }, "mLYMBtnManSpt", new Sprite { name = "btn_man" },
 			"mWinEffectBGPlaySprite", new Sprite { name = "effect_on" }, "mWinEffectBGMuteSprite", new Sprite { name = "effect_off" },
 			"mLYMNumAry", Sprites("num", 13), "mLYMManAry", Sprites("man", 4),
-			"m4kAudioClip", new AudioClip { name = "4k" }, "m5kAudioClip", new AudioClip { name = "5k" },
-			"mRoyalFlushAudioClip", new AudioClip { name = "royal" }, "mStrFlushAudioClip", new AudioClip { name = "strflush" });
+			"m4kAudioClip", new AudioClip { name = "4k" });
 		go.SetActive(true);
 		EngineLoop.Tick(0.02f);
 		return s;
@@ -225,21 +223,20 @@ public static class Game6Scene
 		Click(s.bets[1]);
 		Sent();
 		Reply(new SC_SUBS_RESPONSE_BODY { cmdType = 6, sendHandCard = new SC_SUBS_SEND_HAND_CARD { logicSeq = 12, cardList = new[] { 1, 17, 33, 49, 13, 29, 45 } } });
-		EngineLoop.Run(3f);
-		Console.WriteLine("reply 6, dealing: " + Seen(s));
-		EngineLoop.Run(4f);
+		EngineLoop.Run(7f);
 		Console.WriteLine("dealt: " + Seen(s));
-		ChairStatus wins = new ChairStatus { totalJetton = 1500, fullWin = 300, winJetton = 200 };
-		Reply(new SC_SUBS_RESPONSE_BODY { cmdType = 7, compCards = new SC_SUBS_COMP_CARDS_RES { logicSeq = 13, cardList = new[] { 1, 17, 33, 49, 13, 29, 45 }, ShowKeyCard = new[] { 1, 17, 33, 49 }, cardType = 7, nowPlayer = wins } });
+		SC_SUBS_COMP_CARDS_RES result = new SC_SUBS_COMP_CARDS_RES { logicSeq = 13, cardList = new[] { 1, 17, 33, 49, 13, 29, 45 }, ShowKeyCard = new[] { 1, 17, 33, 49 }, cardType = 7, nowPlayer = new ChairStatus { totalJetton = 1500, fullWin = 300, winJetton = 200 } };
+		Reply(new SC_SUBS_RESPONSE_BODY { cmdType = 7, compCards = result });
 		EngineLoop.Run(6f);
 		Console.WriteLine("reply 7, result: " + Seen(s));
-		Reply(new SC_SUBS_RESPONSE_BODY { cmdType = 8, compCardsNow = new SC_SUBS_COMP_CARDS_RES { logicSeq = 14, cardList = new[] { 1, 17, 33, 49, 13, 29, 45 }, ShowKeyCard = new[] { 1, 17, 33, 49 }, cardType = 7, nowPlayer = wins } });
+		result.logicSeq = 14;
+		Reply(new SC_SUBS_RESPONSE_BODY { cmdType = 8, compCardsNow = result });
 		Console.WriteLine("reply 8, settle: stop-win shown " + s.stopWin.gameObject.activeSelf + " | " + Seen(s));
 		EngineLoop.Run(5f);
 		Reply(new SC_SUBS_RESPONSE_BODY { cmdType = 15, refreshBalance = new SC_SUBS_REFRESH_BALANCE { logicSeq = 15, allPacketJetton = 7777 } });
 		Console.WriteLine("reply 15: cash " + s.cash.text);
 		Console.WriteLine("reply with a sequence gap (20):");
-		Reply(new SC_SUBS_RESPONSE_BODY { cmdType = 9, gameStart = new SC_SUBS_GAME_START { logicSeq = 20, gameStatus = enGameState_Server.enGameState_waitBet_1, nowPlayer = wins } });
+		Reply(new SC_SUBS_RESPONSE_BODY { cmdType = 9, gameStart = new SC_SUBS_GAME_START { logicSeq = 20 } });
 		Sent();
 		Click(s.sport);
 		Click(s.winEffect);
