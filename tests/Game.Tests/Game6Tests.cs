@@ -135,7 +135,7 @@ public class Game6Tests
 		Assert.Empty(GameServer.TakeSent());
 
 		Game6Scene.Click(s.callIn);
-		s.root.OnCallCoinBtnClick(2);
+		Game6Scene.Click(s.playerBar.transform.Find("callOut").GetComponent<Button>());
 		Game6Scene.Reply(new SC_SUBS_RESPONSE_BODY { cmdType = 1, callIn = new SC_SUBS_CALL_IN { logicSeq = 11, nowCoin = 1040, allPacketJetton = 8000 } });
 		Game6Scene.Click(s.bets[1]);
 		s.root.SendBetDirect(3);
