@@ -13,7 +13,7 @@ public class LoginManager : LMMonoSingleton<LoginManager>
 	/// <summary>
 	/// The live app's identifier; that app's cashier opens the machine bank page.
 	/// </summary>
-	public const string NORMAL_APP_LIVE_ID = "com.lm.live";
+	public const string NORMAL_APP_LIVE_ID = "game.client.live";
 
 	public static bool IsBankRequireRule;
 
