@@ -36,7 +36,7 @@ public static class Game4Scene
 		popup.gameObject.SetActive(false);
 		Inspector.Set(root, "mPopupText", popup);
 		Transform pool = Inspector.Child(root.gameObject, "pool").transform;
-		pool.position = new Vector3(0, 300);
+		pool.position = new Vector3(0, 300, 0);
 
 		GameObject go = Inspector.Child(root.gameObject, "Player", false);
 		UIGame4Player seat = go.AddComponent<UIGame4Player>();

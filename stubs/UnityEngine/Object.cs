@@ -55,11 +55,6 @@ namespace UnityEngine
 			return name;
 		}
 
-		public static T Instantiate<T>(T original) where T : Object
-		{
-			return Instantiate(original, null);
-		}
-
 		/// <summary>Clones the whole subtree of original under parent; references inside it point at the clones.</summary>
 		public static T Instantiate<T>(T original, Transform parent) where T : Object
 		{
@@ -132,14 +127,6 @@ namespace UnityEngine
 			if (obj != null)
 			{
 				EngineLoop.pendingDestroy.Add(obj);
-			}
-		}
-
-		public static void DestroyImmediate(Object obj)
-		{
-			if (obj != null)
-			{
-				obj.DestroyNow();
 			}
 		}
 

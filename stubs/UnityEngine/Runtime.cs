@@ -15,11 +15,6 @@ namespace UnityEngine
 			Console.WriteLine(message);
 		}
 
-		public static void LogWarning(object message)
-		{
-			Console.WriteLine("Warning: " + message);
-		}
-
 		public static void LogError(object message)
 		{
 			Console.Error.WriteLine("Error: " + message);
@@ -43,9 +38,9 @@ namespace UnityEngine
 	{
 		static readonly Dictionary<Type, string[]> extensions = new Dictionary<Type, string[]>
 		{
-			{ typeof(Sprite), new[] { ".png", ".jpg" } },
-			{ typeof(AudioClip), new[] { ".wav", ".mp3", ".ogg" } },
-			{ typeof(TextAsset), new[] { ".txt", ".json", ".bytes" } },
+			{ typeof(Sprite), new[] { ".png" } },
+			{ typeof(AudioClip), new[] { ".wav" } },
+			{ typeof(TextAsset), new[] { ".txt" } },
 		};
 
 		/// <summary>The asset at path (without extension) under Resources/, or null when nothing is there.</summary>
@@ -99,7 +94,6 @@ namespace UnityEngine
 		public AudioClip clip { get; set; }
 		public bool loop { get; set; }
 		public bool mute { get; set; }
-		public float volume { get; set; } = 1f;
 		public bool isPlaying { get; private set; }
 
 		public void Play()
@@ -133,7 +127,6 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None = 0,
 		Escape = 27,
 	}
 
@@ -155,18 +148,12 @@ namespace UnityEngine
 		Unknown,
 		Portrait,
 		PortraitUpsideDown,
-		LandscapeLeft,
-		LandscapeRight,
-		FaceUp,
-		FaceDown,
 	}
 
 	public enum ScreenOrientation
 	{
 		Portrait = 1,
-		PortraitUpsideDown = 2,
 		LandscapeLeft = 3,
-		LandscapeRight = 4,
 		AutoRotation = 5,
 	}
 

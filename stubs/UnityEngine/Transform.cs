@@ -37,12 +37,6 @@ namespace UnityEngine
 			set { localRotation = Quaternion.Euler(value); }
 		}
 
-		public Quaternion rotation
-		{
-			get { return mParent == null ? localRotation : Quaternion.Euler(mParent.rotation.eulerAngles + localRotation.eulerAngles); }
-			set { localRotation = mParent == null ? value : Quaternion.Euler(value.eulerAngles - mParent.rotation.eulerAngles); }
-		}
-
 		public void SetParent(Transform parent)
 		{
 			SetParent(parent, true);
@@ -105,23 +99,13 @@ namespace UnityEngine
 			return current;
 		}
 
-		public int GetSiblingIndex()
-		{
-			return mParent == null ? 0 : mParent.children.IndexOf(this);
-		}
-
-		public void SetSiblingIndex(int index)
+		public void SetAsLastSibling()
 		{
 			if (mParent != null)
 			{
 				mParent.children.Remove(this);
-				mParent.children.Insert(System.Math.Min(index, mParent.children.Count), this);
+				mParent.children.Add(this);
 			}
-		}
-
-		public void SetAsLastSibling()
-		{
-			SetSiblingIndex(int.MaxValue);
 		}
 
 		public IEnumerator GetEnumerator()
@@ -141,12 +125,6 @@ namespace UnityEngine
 	public sealed class RectTransform : Transform
 	{
 		public Vector2 sizeDelta { get; set; }
-
-		public Vector2 anchoredPosition
-		{
-			get { return localPosition; }
-			set { localPosition = new Vector3(value.x, value.y, localPosition.z); }
-		}
 
 		internal override void CopyStateTo(Component clone, Dictionary<Object, Object> map)
 		{
