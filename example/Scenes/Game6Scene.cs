@@ -205,7 +205,7 @@ public static class Game6Scene
 	{
 		Console.WriteLine("== Game6: seven poker table ==");
 		Scene s = Build(RoomEnter(null, enGameState_Server.enGameState_start_0, 0));
-		EngineLoop.Run(3f);
+		Inspector.Run(3f);
 		Console.WriteLine("empty seat: " + Seen(s) + " | tip shown " + s.tishi.gameObject.activeSelf);
 		Console.WriteLine("watcher: " + Seen(s = Build(RoomEnter("p7", enGameState_Server.enGameState_waitBet_1, 800))));
 		s = Build(RoomEnter(AccountId, enGameState_Server.enGameState_waitBet_1, 0));
@@ -223,16 +223,16 @@ public static class Game6Scene
 		Click(s.bets[1]);
 		Sent();
 		Reply(new SC_SUBS_RESPONSE_BODY { cmdType = 6, sendHandCard = new SC_SUBS_SEND_HAND_CARD { logicSeq = 12, cardList = new[] { 1, 17, 33, 49, 13, 29, 45 } } });
-		EngineLoop.Run(7f);
+		Inspector.Run(7f);
 		Console.WriteLine("dealt: " + Seen(s));
 		SC_SUBS_COMP_CARDS_RES result = new SC_SUBS_COMP_CARDS_RES { logicSeq = 13, cardList = new[] { 1, 17, 33, 49, 13, 29, 45 }, ShowKeyCard = new[] { 1, 17, 33, 49 }, cardType = 7, nowPlayer = new ChairStatus { totalJetton = 1500, fullWin = 300, winJetton = 200 } };
 		Reply(new SC_SUBS_RESPONSE_BODY { cmdType = 7, compCards = result });
-		EngineLoop.Run(6f);
+		Inspector.Run(6f);
 		Console.WriteLine("reply 7, result: " + Seen(s));
 		result.logicSeq = 14;
 		Reply(new SC_SUBS_RESPONSE_BODY { cmdType = 8, compCardsNow = result });
 		Console.WriteLine("reply 8, settle: stop-win shown " + s.stopWin.gameObject.activeSelf + " | " + Seen(s));
-		EngineLoop.Run(5f);
+		Inspector.Run(5f);
 		Reply(new SC_SUBS_RESPONSE_BODY { cmdType = 15, refreshBalance = new SC_SUBS_REFRESH_BALANCE { logicSeq = 15, allPacketJetton = 7777 } });
 		Console.WriteLine("reply 15: cash " + s.cash.text);
 		Console.WriteLine("reply with a sequence gap (20):");

@@ -235,7 +235,7 @@ public static class Game7Scene
 
 		s.table.TableTo3D(true, true);
 		Console.WriteLine("3D tween started: frame shown " + s.frameH.activeSelf + ", mask shown " + s.mask.activeSelf);
-		EngineLoop.Run(UIGame7Config.TweenTime + 0.1f);
+		Inspector.Run(UIGame7Config.TweenTime + 0.1f);
 		Console.WriteLine("3D tween ended: frame shown " + s.frameH.activeSelf + ", mask shown " + s.mask.activeSelf + ", table tilt " + s.table.transform.Find("imgH").localEulerAngles);
 	}
 }

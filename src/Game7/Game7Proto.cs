@@ -3,7 +3,6 @@ namespace Game7
 	/// Game7 发往服务器的消息
 	public static class Game7Proto
 	{
-		public const string CMD_GAME_MESSAGE = "100";
 		public const int GAME_ID = 7;
 		public const int SUB_NUMBER_BET = 1;			//数字下注
 		public const int SUB_EXTERN_BET = 2;			//额外下注

@@ -71,7 +71,7 @@ namespace Game7
 
 		private void Send(int a, object b)
 		{
-			GameSocketSystem.GetInstance().SendMessage(Game7Proto.CMD_GAME_MESSAGE, Game7Proto.GAME_ID, a, JsonUtility.ToJson(b));
+			GameSocketSystem.GetInstance().SendMessage(((int)MessageCore.ECommandId.CMD_GAME_MESSAGE).ToString(), Game7Proto.GAME_ID, a, JsonUtility.ToJson(b));
 		}
 	}
 }

@@ -1,5 +1,3 @@
-using System.Globalization;
-
 namespace Game7
 {
 	public static class Utility
@@ -9,7 +7,7 @@ namespace Game7
 		/// </summary>
 		public static string GetCurrencyString(long a)
 		{
-			return a.ToString("#,0", CultureInfo.InvariantCulture);
+			return CreditExchange.GetCurrencyStr(a);
 		}
 	}
 }

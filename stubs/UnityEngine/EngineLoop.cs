@@ -57,15 +57,6 @@ namespace UnityEngine
 			}
 			Input.keysDown.Clear();
 		}
-
-		/// <summary>Ticks frames of the given length until the seconds have passed.</summary>
-		public static void Run(float seconds, float frame = 0.02f)
-		{
-			for (float t = 0f; t < seconds; t += frame)
-			{
-				Tick(frame);
-			}
-		}
 	}
 
 	public static class Time
@@ -73,7 +64,7 @@ namespace UnityEngine
 		public static float time { get; internal set; }
 		public static float deltaTime { get; internal set; }
 		public static float realtimeSinceStartup { get; internal set; }
-		public static int frameCount { get; internal set; }
+		internal static int frameCount { get; set; }
 	}
 
 	public class YieldInstruction

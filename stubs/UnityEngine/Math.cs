@@ -51,7 +51,7 @@ namespace UnityEngine
 			get { return new Vector3(1f, 1f, 1f); }
 		}
 
-		public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
+		internal static Vector3 Lerp(Vector3 a, Vector3 b, float t)
 		{
 			return a + (b - a) * t;
 		}

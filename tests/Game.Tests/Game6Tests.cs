@@ -49,7 +49,7 @@ public class Game6Tests
 		if (playerId == null)
 		{
 			Assert.True(s.tishi.gameObject.activeSelf);
-			EngineLoop.Run(4.1f);
+			Inspector.Run(4.1f);
 			Assert.Equal("- 1D - 2D", Cards(s.cardPoker));
 			Assert.True(s.bets[0].gameObject.activeSelf);
 		}
@@ -75,17 +75,17 @@ public class Game6Tests
 		Assert.Equal("7,000", s.cash.text);
 
 		Game6Scene.Reply(new SC_SUBS_RESPONSE_BODY { cmdType = 6, sendHandCard = new SC_SUBS_SEND_HAND_CARD { logicSeq = 13, cardList = hand } });
-		EngineLoop.Run(2f);
+		Inspector.Run(2f);
 		Assert.Equal("1D 1H", Cards(s.cardPoker));
-		EngineLoop.Run(5f);
+		Inspector.Run(5f);
 		Assert.Equal("1D 1H 1C 1S 13D 13H 13C", Cards(s.cardPoker));
 
 		ChairStatus wins = new ChairStatus { totalJetton = 2500, fullWin = 300, winJetton = 200 };
 		Game6Scene.Reply(new SC_SUBS_RESPONSE_BODY { cmdType = 7, compCards = new SC_SUBS_COMP_CARDS_RES { logicSeq = 14, cardList = hand, ShowKeyCard = new[] { 1, 17, 33, 49 }, cardType = 7, nowPlayer = wins } });
 		Assert.Equal("4k", s.effect.clip.name);
-		EngineLoop.Run(1.6f);
+		Inspector.Run(1.6f);
 		Assert.Equal("300", s.win.text);
-		EngineLoop.Run(1.6f);
+		Inspector.Run(1.6f);
 		Assert.Equal("200", s.win.text);
 		Assert.Equal(Color.red, s.chips.transform.Find("prize3").GetComponent<Text>().color);
 
@@ -94,7 +94,7 @@ public class Game6Tests
 		Assert.True(s.watcherBar.activeSelf);
 		Assert.Equal("1D 1H 1C 1S back back back", Cards(s.cardPoker));
 		Assert.Equal("300", s.win.text);
-		EngineLoop.Run(2.1f);
+		Inspector.Run(2.1f);
 		Assert.Equal("200", s.win.text);
 
 		Game6Scene.Reply(new SC_SUBS_RESPONSE_BODY { cmdType = 15, refreshBalance = new SC_SUBS_REFRESH_BALANCE { logicSeq = 16, allPacketJetton = 7777 } });
