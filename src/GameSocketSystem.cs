@@ -26,7 +26,8 @@ public class GameSocketSystem : LMMonoSingleton<GameSocketSystem>
 
 	/// <summary>
 	/// A game message goes to the table on ROOM_GAME_PROCCESS. A room-enter reply becomes the
-	/// lobby's room data: it enters the game scene, or restores the table already in it.
+	/// lobby's room data: it enters the game scene, or restores the table already in it (a reconnect
+	/// through the table's refresh, which skips a state already applied).
 	/// </summary>
 	private void OnReceive(string cmd, string json)
 	{
@@ -39,7 +40,7 @@ public class GameSocketSystem : LMMonoSingleton<GameSocketSystem>
 			LMMonoSingleton<LobbyManager>.GetInstance().mRoomEnterInfo = JsonUtility.FromJson<SC_CMD_ROOM_ENTER_body>(json);
 			if (LMMonoSingleton<UIManager>.GetInstance().GetCurSceneName() == "CStateGame")
 			{
-				LMMonoSingleton<GlobalEventNotify>.GetInstance().sendEvent(GlobalEventNotifyType.REFRESH_ROOM_DATA, null);
+				LMMonoSingleton<GlobalEventNotify>.GetInstance().sendEvent(LMMonoSingleton<LobbyManager>.GetInstance().mRoomEnterInfo.isReconnect ? GlobalEventNotifyType.UPDATE_PLAYER_VOILENCE_REPORT : GlobalEventNotifyType.REFRESH_ROOM_DATA, null);
 			}
 			else
 			{

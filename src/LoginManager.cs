@@ -19,18 +19,14 @@ public class LoginManager : LMMonoSingleton<LoginManager>
 
 	public static bool IsVerticalMode;
 
-	private bool mShowBankIcon = true;
-
-	private bool mAutoReceiptRule;
-
 	public bool IsShowBankIcon()
 	{
-		return mShowBankIcon;
+		return mAccountBaseInfo.showBankIcon;
 	}
 
 	public bool IsAutoReceiptRule()
 	{
-		return mAutoReceiptRule;
+		return mAccountBaseInfo.autoReceiptRule;
 	}
 
 	public void SetCoin(long coin)

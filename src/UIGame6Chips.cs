@@ -80,8 +80,12 @@ public class UIGame6Chips : MonoBehaviour
         mCashText.text = CreditExchange.GetCurrencyStr(_value);
     }
 
+    /// <summary>
+    /// The table's cash (UIGame6Root.mCurCash) shows
+    /// </summary>
     public void ShowCash()
     {
+        SetCash(UIGame6Root.Instance().mCurCash, false);
         mCashText.gameObject.SetActive(true);
     }
 
@@ -125,12 +129,13 @@ public class UIGame6Chips : MonoBehaviour
     }
 
     /// <summary>
-    /// 桌面筹码信息: the seat's credit and bets, the prize table
+    /// 桌面筹码信息: the seat's credit and bets, the prize and jackpot tables
     /// </summary>
     public void SetChipsInfo(SC_SUBS_GAME_STATUS _status)
     {
         SetTFCrditValue(_status.nowPlayer.totalJetton, false, true);
         SetChipsPrize(_status.murniWinGet);
+        SetJappyValue(_status.mWinGet);
         SetChipsCount(_status.gameStatus, false, _status.nowPlayer.betLists);
     }
 

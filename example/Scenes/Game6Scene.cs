@@ -38,13 +38,13 @@ public static class Game6Scene
 	public const string GameCmd = "50";
 	static GameObject sLast;
 
-	/// <summary>The room-enter reply: the seat's player (null for an empty seat), the table's state, coins.</summary>
-	public static string RoomEnter(string playerId, enGameState_Server state, long coins)
+	/// <summary>The room-enter reply: the seat's player (null for an empty seat), the table's state, coins, pocket cash, sequence, reconnect.</summary>
+	public static string RoomEnter(string playerId, enGameState_Server state, long coins, long pocket = 9000, int logicSeq = 10, bool reconnect = false)
 	{
-		ChairStatus seat = new ChairStatus { playerid = playerId, playerNickName = playerId == null ? null : "Nick_" + playerId, holeCards = new[] { 1, 18, 35, 52 }, totalJetton = coins, allPacketJetton = 9000, betLists = new[] { 50 }, fullSet = 3 };
-		SC_SUBS_GAME_STATUS status = new SC_SUBS_GAME_STATUS { logicSeq = 10, gameStatus = state, nowPlayer = seat, gameUniqueId = 1234, mWinGet = new[] { 50000, 20000, 10000, 5000 }, murniWinGet = Enumerable.Range(1, 10).Select(i => 1000 / i).ToArray(), fullSet = 2 };
+		ChairStatus seat = new ChairStatus { playerid = playerId, playerNickName = playerId == null ? null : "Nick_" + playerId, holeCards = new[] { 1, 18, 35, 52 }, totalJetton = coins, allPacketJetton = pocket, betLists = new[] { 50 }, fullSet = 3 };
+		SC_SUBS_GAME_STATUS status = new SC_SUBS_GAME_STATUS { logicSeq = logicSeq, gameStatus = state, nowPlayer = seat, gameUniqueId = 1234, mWinGet = new[] { 50000, 20000, 10000, 5000 }, murniWinGet = Enumerable.Range(1, 10).Select(i => 1000 / i).ToArray(), fullSet = 2 };
 		PveRoomPoker7Info room = new PveRoomPoker7Info { blind = 50, coinToCash = 10, callInCoin = 1000, gameStatus = status };
-		return JsonUtility.ToJson(new SC_CMD_ROOM_ENTER_body { gameid = "6", roomid = "601", roomInfo = new FixRoomInfo { fixRoomPrivate = JsonUtility.ToJson(room) } });
+		return JsonUtility.ToJson(new SC_CMD_ROOM_ENTER_body { gameid = "6", roomid = "601", isReconnect = reconnect, roomInfo = new FixRoomInfo { fixRoomPrivate = JsonUtility.ToJson(room) } });
 	}
 
 	/// <summary>A game message from the server, through the client's receive path.</summary>
@@ -190,7 +190,7 @@ public static class Game6Scene
 	{
 		string cards = string.Join(" ", s.cardPoker.GetComponentsInChildren<Image>().Select(i => i.sprite == null ? "-" : i.sprite.name));
 		string bar = s.playerBar.activeSelf ? "buttons [" + string.Join(" ", s.playerBar.GetComponentsInChildren<Button>().Select(b => b.name)) + "]" : "watching";
-		return s.room.text + " | " + s.player.text + " | " + s.periode.text + " | credit " + s.credit.text + " cash " + (s.cash.gameObject.activeSelf ? s.cash.text : "-") + " | win " + s.win.text + " | cards " + cards + " | " + bar;
+		return s.room.text + " | " + s.player.text + " | " + s.periode.text + " | credit " + s.credit.text + " cash " + (s.cash.gameObject.activeSelf ? s.cash.text : "-") + " | jackpots " + string.Join(" ", Enumerable.Range(0, 4).Select(i => s.chips.transform.Find("jackpot" + i).GetComponent<Text>().text)) + " | win " + s.win.text + " | cards " + cards + " | " + bar;
 	}
 
 	static void Sent()
@@ -238,6 +238,10 @@ public static class Game6Scene
 		Console.WriteLine("reply with a sequence gap (20):");
 		Reply(new SC_SUBS_RESPONSE_BODY { cmdType = 9, gameStart = new SC_SUBS_GAME_START { logicSeq = 20 } });
 		Sent();
+		GameServer.Reply("30", RoomEnter(AccountId, enGameState_Server.enGameState_waitBet_1, 600, 6400, 20, true));
+		Console.WriteLine("reconnect reply, sequence 20: " + Seen(s));
+		GameServer.Reply("30", RoomEnter(AccountId, enGameState_Server.enGameState_waitBet_1, 700, 6400, 20, true));
+		Console.WriteLine("reconnect reply, sequence 20 again: credit " + s.credit.text + " (unchanged)");
 		Click(s.sport);
 		Click(s.winEffect);
 		Console.WriteLine("view toggle: sport view " + s.sportRoot.activeSelf + " | mute: effect muted " + s.effect.mute);
@@ -249,6 +253,9 @@ public static class Game6Scene
 		Sent();
 		Reply(new SC_SUBS_RESPONSE_BODY { cmdType = 13, backLobby = new SC_SUBS_ROOM_BACKLOBBY { result = true, levelPlayerId = AccountId, jetton = 12345 } });
 		Console.WriteLine("reply 13: coin " + LoginManager.GetInstance().mAccountBaseInfo.coin + ", scene " + UIManager.GetInstance().GetCurSceneName());
+		LoginManager.GetInstance().mAccountBaseInfo.autoReceiptRule = true;
+		Console.WriteLine("account with the auto-receipt rule: cashier shown " + Build(RoomEnter(AccountId, enGameState_Server.enGameState_waitBet_1, 0)).cashier.gameObject.activeSelf);
+		LoginManager.GetInstance().mAccountBaseInfo.autoReceiptRule = false;
 		UIGame6HistoryPageItem row = HistoryRow();
 		row.SetHistoryItem(new UIGame6HistoryPage.HistoryItem { Card = new[] { 1, 2, 3 } });
 		Console.WriteLine("history row: " + string.Join(" | ", row.GetComponentsInChildren<Text>().Select(t => t.text)));

@@ -8,5 +8,9 @@ namespace ClientProto
 		public string id;
 
 		public long coin;
+
+		public bool showBankIcon = true;
+
+		public bool autoReceiptRule;
 	}
 }

@@ -186,6 +186,13 @@ public class Game4Tests
 		Assert.Equal("FOLD chip ", Game4Scene.ChipText(Part<UIGame4PlayerChip>(view, "mPlayerChip")));
 		Assert.True(Shown(Part<UIGame4PlayerResult>(view, "mPlayerResult"), "mLose"));
 		Assert.False(Part<Image>(view, "mZhangJiaImage").gameObject.activeSelf);
+
+		// every card of the deck has its face
+		for (int id = 0; id < 52; id += 2)
+		{
+			seat.SetMyHoldInitCard(new[] { id, id + 1 }, true);
+			Assert.Equal(new[] { "card_" + id, "card_" + (id + 1) }, hand.Select(c => c.sprite == null ? null : c.sprite.name));
+		}
 	}
 
 	[Fact]

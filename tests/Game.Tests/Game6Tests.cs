@@ -30,13 +30,17 @@ public class Game6Tests
 
 	// G6a
 	[Theory]
-	[InlineData(Game6Scene.AccountId, enGameState_Server.enGameState_waitBet_1, "Nick_p100", true)]
-	[InlineData("p7", enGameState_Server.enGameState_waitBet_1, "Nick_p7", false)]
-	[InlineData(null, enGameState_Server.enGameState_start_0, "", true)]
-	public void EnteringShowsRoomAndSeatState(string playerId, enGameState_Server state, string name, bool playerBar)
+	[InlineData(Game6Scene.AccountId, enGameState_Server.enGameState_waitBet_1, "Nick_p100", true, 6400, "6,400")]
+	[InlineData(Game6Scene.AccountId, enGameState_Server.enGameState_waitBet_1, "Nick_p100", true, 0, "4,321")]
+	[InlineData("p7", enGameState_Server.enGameState_waitBet_1, "Nick_p7", false, 6400, null)]
+	[InlineData(null, enGameState_Server.enGameState_start_0, "", true, 6400, null)]
+	public void EnteringShowsRoomAndSeatState(string playerId, enGameState_Server state, string name, bool playerBar, long pocket, string cash)
 	{
-		Game6Scene.Scene s = Game6Scene.Build(Game6Scene.RoomEnter(playerId, state, 800));
+		LoginManager.GetInstance().mAccountBaseInfo.coin = 4321;
+		Game6Scene.Scene s = Game6Scene.Build(Game6Scene.RoomEnter(playerId, state, 800, pocket));
 
+		Assert.Equal(cash, s.cash.gameObject.activeSelf ? s.cash.text : null);
+		Assert.Equal("50,000 20,000 10,000 5,000", string.Join(" ", Enumerable.Range(0, 4).Select(i => s.chips.transform.Find("jackpot" + i).GetComponent<Text>().text)));
 		Assert.Equal("Room 601", s.room.text);
 		Assert.Equal(name, s.player.text ?? "");
 		Assert.Equal("PERIODE 00001234", s.periode.text);
@@ -124,6 +128,19 @@ public class Game6Tests
 			GameServer.Reply("30", Game6Scene.RoomEnter(Game6Scene.AccountId, enGameState_Server.enGameState_waitBet_1, 555));
 			Assert.Equal("555", s.credit.text);
 		}
+	}
+
+	// A reconnect reply restores the table only when its sequence is not the one already applied.
+	[Theory]
+	[InlineData(10, "1,000", "9,000")]
+	[InlineData(11, "555", "6,400")]
+	public void ReconnectSkipsTheStateAlreadyApplied(int seq, string credit, string cash)
+	{
+		Game6Scene.Scene s = Player();
+		GameServer.Reply("30", Game6Scene.RoomEnter(Game6Scene.AccountId, enGameState_Server.enGameState_waitBet_1, 555, 6400, seq, true));
+
+		Assert.Equal(credit, s.credit.text);
+		Assert.Equal(cash, s.cash.text);
 	}
 
 	// G6c
@@ -225,6 +242,19 @@ public class Game6Tests
 		Game6Scene.Reply(new SC_SUBS_RESPONSE_BODY { cmdType = 8, compCardsNow = new SC_SUBS_COMP_CARDS_RES { logicSeq = 11, cardList = new[] { 1 }, ShowKeyCard = new[] { 1 }, cardType = 7, nowPlayer = wins } });
 		Game6Scene.Click(s.stopWin);
 		Assert.Equal(14, GameServer.TakeSent().Single().sub);
+	}
+
+	// The account's bank settings hide the cashier on entering.
+	[Theory]
+	[InlineData(false, false)]
+	[InlineData(true, true)]
+	public void AccountBankRulesHideTheCashier(bool showBankIcon, bool autoReceiptRule)
+	{
+		LoginManager.GetInstance().mAccountBaseInfo = new ClientProto.AccountBaseInfo { showBankIcon = showBankIcon, autoReceiptRule = autoReceiptRule };
+		Game6Scene.Scene s = Player();
+		LoginManager.GetInstance().mAccountBaseInfo = new ClientProto.AccountBaseInfo();
+
+		Assert.False(s.cashier.gameObject.activeSelf);
 	}
 
 	// G6g
