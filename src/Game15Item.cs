@@ -144,6 +144,7 @@ public class Game15Item : MonoBehaviour
         payBet.transform.Find("Texth").gameObject.SetActive(value: true);
         HideDiscount();
         ClearOdds();
+        StopCoroutine("LoopFlash");
         curBtn = null;
         index = -1;
         typeBetOn.Clear();

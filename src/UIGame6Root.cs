@@ -236,9 +236,7 @@ public class UIGame6Root : MonoBehaviour
     private void Awake()
     {
         _instance = this;
-        // This condition is always true, since the orientation cannot equal both values at once.
-        // The else branch never runs.
-        if (Input.deviceOrientation != DeviceOrientation.Portrait || Input.deviceOrientation != DeviceOrientation.PortraitUpsideDown)
+        if (Input.deviceOrientation != DeviceOrientation.Portrait && Input.deviceOrientation != DeviceOrientation.PortraitUpsideDown)
         {
             Screen.orientation = ScreenOrientation.LandscapeLeft;
         }
@@ -964,10 +962,14 @@ public class UIGame6Root : MonoBehaviour
         mRoomIdText.text = LMMonoSingleton<LocManager>.GetInstance().GetText(Game6LocKey.KEY_GAME6_INFO_ROOM) + " " + mRoomID;
         mPlayerNameText.text = CurPlayerInfo.playerNickName;
         mUniqueIdText.text = UIGame6Config.GetPeriodeStr(mCurUniqueID);
-        if (CurPlayerInfo.playerid.CompareTo(LMMonoSingleton<LoginManager>.GetInstance().mAccountBaseInfo.id) == 0)
+        if (CurPlayerInfo.playerid != null && CurPlayerInfo.playerid.CompareTo(LMMonoSingleton<LoginManager>.GetInstance().mAccountBaseInfo.id) == 0)
         {
             mCurGameState = enGameState.Player;
             mViewModeText.gameObject.SetActive(false);
+        }
+        else if (CurPlayerInfo.playerid == null)
+        {
+            mCurGameState = enGameState.NoPlayer;
         }
         else
         {
@@ -1263,7 +1265,7 @@ public class UIGame6Root : MonoBehaviour
                 {
                     if (LMMonoSingleton<UIGame6PositionChange>.GetInstance().CurPositionType == UIGame6PositionChange.enPositionType.HorizontalScreen)
                     {
-                        if(Input.deviceOrientation != DeviceOrientation.Portrait || Input.deviceOrientation != DeviceOrientation.PortraitUpsideDown)
+                        if(Input.deviceOrientation != DeviceOrientation.Portrait && Input.deviceOrientation != DeviceOrientation.PortraitUpsideDown)
                             Screen.orientation = ScreenOrientation.LandscapeLeft;
                     }
                     else

@@ -38,6 +38,7 @@ namespace Game6{
 					mCardList.Add (historyItem.Card [i]);
 				}
 				SetInfo ();
+				SetCardType (mCardList);
 			}
 		}
 		/// <summary>
@@ -129,6 +130,7 @@ namespace Game6{
 					mCardList.Add (historyData.Card [i]);
 				}
 				SetInfo ();
+				SetCardType (mCardList);
 			}
 		}
 

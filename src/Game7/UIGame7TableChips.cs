@@ -360,6 +360,10 @@ namespace Game7
 					frameImgV.sprite = borderV;
 				}
 			}
+			if (mTableShaodwGo && mTableShaodwGo.transform.GetComponent<Image>())
+			{
+				mTableShaodwGo.transform.GetComponent<Image>().enabled = true;
+			}
 			// Any value other than T24 or T36 falls back to the 50 layout.
 			if (a == enTableType.T24)
 			{

@@ -103,6 +103,12 @@ public class Game6Tests
 
 		Game6Scene.Reply(new SC_SUBS_RESPONSE_BODY { cmdType = 15, refreshBalance = new SC_SUBS_REFRESH_BALANCE { logicSeq = 16, allPacketJetton = 7777 } });
 		Assert.Equal("7,777", s.cash.text);
+
+		// a new round on an empty table: no one seated, the start button is offered
+		Game6Scene.Reply(new SC_SUBS_RESPONSE_BODY { cmdType = 9, gameStart = new SC_SUBS_GAME_START { logicSeq = 17, gameStatus = enGameState_Server.enGameState_start_0, nowPlayer = new ChairStatus() } });
+		Assert.True(s.playerBar.activeSelf);
+		Assert.False(s.viewMode.gameObject.activeSelf);
+		Assert.True(s.bets[0].gameObject.activeSelf);
 		Assert.Empty(GameServer.TakeSent());
 	}
 
@@ -266,6 +272,7 @@ public class Game6Tests
 		string[] texts = row.GetComponentsInChildren<Text>().Select(t => t.text).ToArray();
 		Assert.Equal(new[] { "我dsankdjlsndjksahcxznnfosia", "Type: Four of a kind", "Bet: 20,181,123", "Score: 2,200", "Date: 8102/9/28" }, texts);
 		Assert.Equal(189f, row.transform.Find("PlayerText").GetComponent<RectTransform>().sizeDelta.x);
+		Assert.Equal("card1 card2", string.Join(" ", row.GetComponentsInChildren<Image>().Where(i => i.gameObject.activeSelf).Select(i => i.sprite.name)));
 	}
 
 	// G6h
