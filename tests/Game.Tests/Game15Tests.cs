@@ -13,7 +13,6 @@ public class Game15Tests
 		return Row(root, 0);
 	}
 
-	// G15a
 	[Fact]
 	public void StartLocalisesOptionsAndNumbersRowsResetClears()
 	{
@@ -33,7 +32,6 @@ public class Game15Tests
 		Assert.Equal("-", TextOf(row, "TextOdds").text);
 	}
 
-	// G15b
 	[Fact]
 	public void TwoPicksMaskTheOthersWriteOddsAndRefuseAThird()
 	{
@@ -58,7 +56,6 @@ public class Game15Tests
 		Assert.Equal(2, row.GetTypeCount());
 	}
 
-	// G15c
 	[Fact]
 	public void TypingIntoTheFocusedStakeShowsStakeSubtotalAndDiscount()
 	{
@@ -105,7 +102,7 @@ public class Game15Tests
 		Assert.Equal(shown, TextOf(row, "ButtonBet/TextNum").text);
 	}
 
-	// G15d: game ids from 4 go as the room type, lower ones send speace4D.
+	// Game ids from 4 go as the room type, lower ones send speace4D.
 	[Theory]
 	[InlineData(2, 7)]
 	[InlineData(5, 5)]

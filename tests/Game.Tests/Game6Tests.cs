@@ -28,7 +28,6 @@ public class Game6Tests
 		return string.Join(" ", poker.GetComponentsInChildren<Image>().Select(i => i.sprite == null ? "-" : i.sprite.name));
 	}
 
-	// G6a
 	[Theory]
 	[InlineData(Game6Scene.AccountId, enGameState_Server.enGameState_waitBet_1, "Nick_p100", true, 6400, "6,400")]
 	[InlineData(Game6Scene.AccountId, enGameState_Server.enGameState_waitBet_1, "Nick_p100", true, 0, "4,321")]
@@ -64,7 +63,6 @@ public class Game6Tests
 		}
 	}
 
-	// G6b
 	[Fact]
 	public void ServerRepliesUpdateTheTable()
 	{
@@ -149,7 +147,6 @@ public class Game6Tests
 		Assert.Equal(cash, s.cash.text);
 	}
 
-	// G6c
 	[Fact]
 	public void CallInBetSaveAndRefreshSendTheirSubCommands()
 	{
@@ -178,7 +175,6 @@ public class Game6Tests
 		Assert.False(s.bets[1].gameObject.activeSelf);
 	}
 
-	// G6d
 	[Fact]
 	public void FulEditPageSendsTheNewValue()
 	{
@@ -195,7 +191,6 @@ public class Game6Tests
 		Assert.Equal("4", s.chips.transform.Find("FulText").GetComponent<Text>().text);
 	}
 
-	// G6e
 	[Fact]
 	public void ExitConfirmSendsBackToLobbyAndReplyGoesHome()
 	{
@@ -220,7 +215,6 @@ public class Game6Tests
 		Assert.Equal("CStateHome", UIManager.GetInstance().GetCurSceneName());
 	}
 
-	// G6f
 	[Fact]
 	public void ViewMuteCashierRulesAndStopWinButtons()
 	{
@@ -263,7 +257,6 @@ public class Game6Tests
 		Assert.False(s.cashier.gameObject.activeSelf);
 	}
 
-	// G6g
 	[Fact]
 	public void HistoryRowShowsCaptionsAndValues()
 	{
@@ -275,7 +268,6 @@ public class Game6Tests
 		Assert.Equal("card1 card2", string.Join(" ", row.GetComponentsInChildren<Image>().Where(i => i.gameObject.activeSelf).Select(i => i.sprite.name)));
 	}
 
-	// G6h
 	[Theory]
 	[InlineData(20, "4H", "num3", "man1")]
 	[InlineData(1, "1D", "num0", "man0")]

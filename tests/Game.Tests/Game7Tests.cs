@@ -6,7 +6,6 @@ using PageType = Game7.UIGame7DataBase.enDataPageType;
 
 public class Game7Tests
 {
-	// G7a
 	[Fact]
 	public void DataPagesToggleAndDefaultPageOnlyInPrepare()
 	{
@@ -29,7 +28,6 @@ public class Game7Tests
 		Assert.False(s.data.SpecialOpen(PageType.History));
 	}
 
-	// G7b
 	[Fact]
 	public void HistoryRowsReplaceAndRowClickAsksForDetail()
 	{
@@ -55,7 +53,6 @@ public class Game7Tests
 		Assert.Equal((1003, "Bet", 12), (req.periode, req.type, req.roomId));
 	}
 
-	// G7c
 	[Fact]
 	public void Table36LayoutAndCellClicksSendBets()
 	{
@@ -79,7 +76,7 @@ public class Game7Tests
 		Assert.Equal((Game7Proto.SUB_EXTERN_BET, 1), (sent[1].sub, JsonUtility.FromJson<Game7Proto.BetReq>(sent[1].body).index));
 	}
 
-	// G7d: blinds {10,50,100,500,1000}, chip 100 selected
+	// Blinds {10,50,100,500,1000}, chip 100 selected
 	[Theory]
 	[InlineData(0, 30, 100, 0)]
 	[InlineData(40, 20, 100, 1)]
@@ -99,7 +96,6 @@ public class Game7Tests
 		Assert.Equal(newBet > 0, cell.Find("blue").gameObject.activeSelf);
 	}
 
-	// G7e
 	[Fact]
 	public void TableTo3DSwitchesFramesAndMaskAfterTheTweens()
 	{
