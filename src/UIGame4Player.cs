@@ -175,7 +175,7 @@ public class UIGame4Player : MonoBehaviour
         return null;
     }
 
-    public void SetMyHoldInitCard(int[] value, bool b)
+    public void SetMyHoldInitCard(int[] cards, bool b)
     {
         // This only logs; the cards are still set.
         if (IsWatcher())
@@ -186,14 +186,14 @@ public class UIGame4Player : MonoBehaviour
         {
             if (mUIGame4PlayerPokerGame != null)
             {
-                mUIGame4PlayerPokerGame.SetMyHoldInitCard(value, b);
+                mUIGame4PlayerPokerGame.SetMyHoldInitCard(cards, b);
             }
         }
         else if (mMode == em_UIPlayerMode.enPlayerMode_Watch)
         {
             if (mUIGame4PlayerPokerWatch != null)
             {
-                mUIGame4PlayerPokerWatch.SetMyHoldInitCard(value, b);
+                mUIGame4PlayerPokerWatch.SetMyHoldInitCard(cards, b);
             }
         }
     }
@@ -685,13 +685,13 @@ public class UIGame4Player : MonoBehaviour
         }
     }
 
-    public void AddPlayerGold(long cur, long name, long value)
+    public void AddPlayerGold(long cur, long winChips, long fee)
     {
         if (mMode == em_UIPlayerMode.enPlayerMode_Game)
         {
             if (mUIGame4PlayerPokerGame != null)
             {
-                mUIGame4PlayerPokerGame.UpdatePot(cur, name, value);
+                mUIGame4PlayerPokerGame.UpdatePot(cur, winChips, fee);
             }
         }
 
@@ -699,25 +699,25 @@ public class UIGame4Player : MonoBehaviour
         {
             if (mUIGame4PlayerPokerWatch != null)
             {
-                mUIGame4PlayerPokerWatch.UpdatePot(cur, name, value);
+                mUIGame4PlayerPokerWatch.UpdatePot(cur, winChips, fee);
             }
         }
     }
 
-    public void UpdatePlayerGold(long cur, long name, long value)
+    public void UpdatePlayerGold(long cur, long winChips, long fee)
     {
         if (mMode == em_UIPlayerMode.enPlayerMode_Game)
         {
             if (mUIGame4PlayerPokerGame != null)
             {
-                mUIGame4PlayerPokerGame.UpdatePot(cur, name, value);
+                mUIGame4PlayerPokerGame.UpdatePot(cur, winChips, fee);
             }
         }
         else if (mMode == em_UIPlayerMode.enPlayerMode_Watch)
         {
             if (mUIGame4PlayerPokerWatch != null)
             {
-                mUIGame4PlayerPokerWatch.UpdatePot(cur, name, value);
+                mUIGame4PlayerPokerWatch.UpdatePot(cur, winChips, fee);
             }
         }
     }
@@ -1060,21 +1060,21 @@ public class UIGame4Player : MonoBehaviour
         }
     }
 
-    public void SetPlayerChips(int chipType, int memberChip)
+    public void SetPlayerChips(int time, int needTime)
     {
         if (mMode == em_UIPlayerMode.enPlayerMode_Game)
         {
             if (mUIGame4PlayerPokerGame != null)
             {
                 // The arguments are forwarded to SetTime as the time and the needed time.
-                mUIGame4PlayerPokerGame.SetTime(chipType, memberChip);
+                mUIGame4PlayerPokerGame.SetTime(time, needTime);
             }
         }
         else if (mMode == em_UIPlayerMode.enPlayerMode_Watch)
         {
             if (mUIGame4PlayerPokerWatch != null)
             {
-                mUIGame4PlayerPokerWatch.SetTime(chipType, memberChip);
+                mUIGame4PlayerPokerWatch.SetTime(time, needTime);
             }
         }
     }

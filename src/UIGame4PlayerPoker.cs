@@ -1,4 +1,3 @@
-using System;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.Events;
@@ -376,8 +375,7 @@ public class UIGame4PlayerPoker : MonoBehaviour
             mUnOpenPokerArray[i].color = mColorCardWhite;
             // Each hand slot needs a "SelectPoker" child. Turning it off here clears the highlight
             // that MarkBestCards set in the last hand.
-            var selectT = mUnOpenPokerArray[i].transform.Find("SelectPoker");
-            selectT.gameObject.SetActive(false);
+            mUnOpenPokerArray[i].transform.Find("SelectPoker").gameObject.SetActive(false);
         }
         for (int i = 0; i < mOpenPokerMaskArray.Length; i++)
         {
@@ -482,18 +480,18 @@ public class UIGame4PlayerPoker : MonoBehaviour
             // The result effect counts any positive winJetton as a win, and zero or less as a
             // loss.
             mPlayerResult.lmh(winCoin > 0);
-            int tmpIndex2 = 0;
+            int headIndex = 0;
             // A null or empty icon falls back to head index 0. Any other value must be a decimal
             // integer, or int.Parse throws and the rest of the seat is left unset.
             if (icon == null || (icon != null && icon.Length == 0))
             {
-                tmpIndex2 = 0;
+                headIndex = 0;
             }
             else
             {
-                tmpIndex2 = int.Parse(icon);
+                headIndex = int.Parse(icon);
             }
-            mHeadImage.sprite = mn.baz(tmpIndex2);
+            mHeadImage.sprite = mn.baz(headIndex);
             if (mZhangJiaImage != null)
             {
                 if (isBanker)
@@ -507,7 +505,7 @@ public class UIGame4PlayerPoker : MonoBehaviour
             }
             mTimeCutdown.gameObject.SetActive(false);
             // A betState of 1 is shown as folded: cards hidden, head grey, fold chip marker.
-            if (memberInfo.betState == 1)// 放弃。
+            if (memberInfo.betState == (int)enTPBetState.enTPBetState_FOLD)// 放弃。
             {
                 for (int i = 0; i < mUnOpenPokerArray.Length; i++)
                 {
@@ -742,10 +740,10 @@ public class UIGame4PlayerPoker : MonoBehaviour
             GameObject pr2_prefab = mn.bav();
             if (pr2_prefab != null)
             {
-                UIGame4ProfilePage win2 = pr2_prefab.GetComponent<UIGame4ProfilePage>();
-                if (win2 != null)
+                UIGame4ProfilePage profilePage = pr2_prefab.GetComponent<UIGame4ProfilePage>();
+                if (profilePage != null)
                 {
-                    win2.lgu();
+                    profilePage.lgu();
                 }
             }
         }
@@ -754,14 +752,14 @@ public class UIGame4PlayerPoker : MonoBehaviour
             GameObject pr2_prefab = mn.bax(mn.bab(), false);
             if (pr2_prefab != null)
             {
-                UIGame4ProfilePage[] tmpArray = pr2_prefab.GetComponentsInChildren<UIGame4ProfilePage>();
-                if (tmpArray != null)
+                UIGame4ProfilePage[] profilePages = pr2_prefab.GetComponentsInChildren<UIGame4ProfilePage>();
+                if (profilePages != null)
                 {
-                    foreach (UIGame4ProfilePage win2 in tmpArray)
+                    foreach (UIGame4ProfilePage profilePage in profilePages)
                     {
-                        if (win2 != null)
+                        if (profilePage != null)
                         {
-                            win2.lgt(mRoomMember);
+                            profilePage.lgt(mRoomMember);
                         }
                     }
                 }
@@ -988,8 +986,7 @@ public class UIGame4PlayerPoker : MonoBehaviour
             mUnOpenPokerArray[i].color = mColorCardWhite;
             // Clears the best-card highlight from the last round. The child must exist on every
             // slot.
-            var selectT = mUnOpenPokerArray[i].transform.Find("SelectPoker");
-            selectT.gameObject.SetActive(false);
+            mUnOpenPokerArray[i].transform.Find("SelectPoker").gameObject.SetActive(false);
         }
         for (int i = 0; i < mOpenPokerMaskArray.Length; i++)
         {
@@ -1101,8 +1098,7 @@ public class UIGame4PlayerPoker : MonoBehaviour
             }
             if (tmpChooseIndex >= 0)
             {
-                var tmpTrans = mUnOpenPokerArray[i].transform.Find("SelectPoker");
-                tmpTrans.gameObject.SetActive(true);
+                mUnOpenPokerArray[i].transform.Find("SelectPoker").gameObject.SetActive(true);
             }
         }
     }
@@ -1113,8 +1109,7 @@ public class UIGame4PlayerPoker : MonoBehaviour
     /// <param name="chips">筹码</param>
     public void SetChipsText(long chips)
     {
-        String i = mp.bds(chips);
-        mChipsText.text = i;
+        mChipsText.text = mp.bds(chips);
         HeadShader();
     }
 
@@ -1276,10 +1271,10 @@ public class UIGame4PlayerPoker : MonoBehaviour
             GameObject pr2_prefab = mn.bav();
             if (pr2_prefab != null)
             {
-                UIGame4ProfilePage win2 = pr2_prefab.GetComponent<UIGame4ProfilePage>();
-                if (win2 != null)
+                UIGame4ProfilePage profilePage = pr2_prefab.GetComponent<UIGame4ProfilePage>();
+                if (profilePage != null)
                 {
-                    win2.lgu();
+                    profilePage.lgu();
                 }
             }
         }
@@ -1288,14 +1283,14 @@ public class UIGame4PlayerPoker : MonoBehaviour
             GameObject pr2_prefab = mn.bax(mn.bab(), false);
             if (pr2_prefab != null)
             {
-                UIGame4ProfilePage[] tmpArray = pr2_prefab.GetComponentsInChildren<UIGame4ProfilePage>();
-                if (tmpArray != null)
+                UIGame4ProfilePage[] profilePages = pr2_prefab.GetComponentsInChildren<UIGame4ProfilePage>();
+                if (profilePages != null)
                 {
-                    foreach (UIGame4ProfilePage win2 in tmpArray)
+                    foreach (UIGame4ProfilePage profilePage in profilePages)
                     {
-                        if (win2 != null)
+                        if (profilePage != null)
                         {
-                            win2.lgt(mRoomMember);
+                            profilePage.lgt(mRoomMember);
                         }
                     }
                 }
@@ -1331,17 +1326,17 @@ public class UIGame4PlayerPoker : MonoBehaviour
             }
             // Any positive winJetton counts as a win, and zero or less as a loss.
             mPlayerResult.lmh(winCoin > 0);
-            int tmpIndex2 = 0;
+            int headIndex = 0;
             // Same icon rule as SetHistoryMember.
             if (icon == null || (icon != null && icon.Length == 0))
             {
-                tmpIndex2 = 0;
+                headIndex = 0;
             }
             else
             {
-                tmpIndex2 = int.Parse(icon);
+                headIndex = int.Parse(icon);
             }
-            mHeadImage.sprite = mn.baz(tmpIndex2);
+            mHeadImage.sprite = mn.baz(headIndex);
             if (mZhangJiaImage != null)
             {
                 if (show)
@@ -1354,7 +1349,7 @@ public class UIGame4PlayerPoker : MonoBehaviour
                 }
             }
             mTimeCutdown.gameObject.SetActive(false);
-            if (tmpMemberInfo.betState == 1)// 放弃。
+            if (tmpMemberInfo.betState == (int)enTPBetState.enTPBetState_FOLD)// 放弃。
             {
                 for (int i = 0; i < mUnOpenPokerArray.Length; i++)
                 {
@@ -1400,18 +1395,18 @@ public class UIGame4PlayerPoker : MonoBehaviour
         mRoomMember = member;
         SetNickName(member.name);
         SetChipsText(member.jetton);
-        int tmpIndex = 0;
+        int headIndex = 0;
         // Same icon rule: empty means 0, and a non-numeric value makes int.Parse throw before the
         // card backs are reset.
         if (member.icon == null || (member.icon != null && member.icon.Length == 0))
         {
-            tmpIndex = 0;
+            headIndex = 0;
         }
         else
         {
-            tmpIndex = int.Parse(member.icon);
+            headIndex = int.Parse(member.icon);
         }
-        mHeadImage.sprite = mn.baz(tmpIndex);
+        mHeadImage.sprite = mn.baz(headIndex);
         if (mZhangJiaImage != null)
         {
             bool tmpShow = UIGame4Root.lpp().lqe(mRoomMember.chair);
@@ -1600,8 +1595,7 @@ public class UIGame4PlayerPoker : MonoBehaviour
     /// <param name="chips">筹码</param>
     public void ShowChipsText(long chips)
     {
-        String i = mp.bds(chips);
-        mChipsText.text = i;
+        mChipsText.text = mp.bds(chips);
         HeadShader();
     }
 
@@ -1677,8 +1671,7 @@ public class UIGame4PlayerPoker : MonoBehaviour
             }
             if (tmpChooseIndex >= 0)
             {
-                var tmpTrans = mUnOpenPokerArray[i].transform.Find("SelectPoker");
-                tmpTrans.gameObject.SetActive(true);
+                mUnOpenPokerArray[i].transform.Find("SelectPoker").gameObject.SetActive(true);
             }
         }
     }
@@ -1711,17 +1704,17 @@ public class UIGame4PlayerPoker : MonoBehaviour
         mRoomMember = member;
         SetNickName(member.name);
         SetChipsText(member.jetton);
-        int tmpIndex = 0;
+        int headIndex = 0;
         // Same icon rule as InitMember.
         if (member.icon == null || (member.icon != null && member.icon.Length == 0))
         {
-            tmpIndex = 0;
+            headIndex = 0;
         }
         else
         {
-            tmpIndex = int.Parse(member.icon);
+            headIndex = int.Parse(member.icon);
         }
-        mHeadImage.sprite = mn.baz(tmpIndex);
+        mHeadImage.sprite = mn.baz(headIndex);
         if (mZhangJiaImage != null)
         {
             bool tmpShow = UIGame4Root.lpp().lqe(mRoomMember.chair);
