@@ -450,8 +450,7 @@ public class UIGame6Root : MonoBehaviour
             LMMonoSingleton<UIManager>.GetInstance().LgUiOpenPageByType(UIManager.S_DIALOG_LOADING_NAME, false);
             ClientProto.CS_CMD_ROOM_BACKLOBBY _BackRoom = new ClientProto.CS_CMD_ROOM_BACKLOBBY();
             _BackRoom.cmd = 32;
-            string _msg = JsonUtility.ToJson(_BackRoom);
-            LMHotUpdateManager.sendMessage(_msg, false);
+            LMHotUpdateManager.sendMessage(JsonUtility.ToJson(_BackRoom), false);
         }
     }
 
@@ -467,9 +466,7 @@ public class UIGame6Root : MonoBehaviour
 
     private void ShowMessageBox(enMessageBoxType _type, string _message, string _content, MessageBoxCallback _action)
     {
-        GameObject _TishiPage = LMMonoSingleton<UIManager>.GetInstance().LgUiOpenPageByType(Game6.UIGame6Config.S_GAME6_TISHIPAGE, false);
-
-        Game6.UIGame6TishiPage _TishiMask = _TishiPage.GetComponent<Game6.UIGame6TishiPage>();
+        Game6.UIGame6TishiPage _TishiMask = LMMonoSingleton<UIManager>.GetInstance().LgUiOpenPageByType(Game6.UIGame6Config.S_GAME6_TISHIPAGE, false).GetComponent<Game6.UIGame6TishiPage>();
         if (_TishiMask != null)
         {
             _TishiMask.OpenMessageBox(_type, _message, _content, _action);
@@ -928,8 +925,7 @@ public class UIGame6Root : MonoBehaviour
 
     private void OnResponseRefreshBalance(SC_SUBS_REFRESH_BALANCE _response)
     {
-        string _ProLoadingDialogPfb = UiPrefabPath.S_DIALOG_LOADING_PREFAB_PATH;
-        UIManager.GetInstance().CloseDialogByName(_ProLoadingDialogPfb);
+        UIManager.GetInstance().CloseDialogByName(UiPrefabPath.S_DIALOG_LOADING_PREFAB_PATH);
 
         mCurCash = _response.allPacketJetton;
         mGameChips.SetCash(_response.allPacketJetton, false);
@@ -1051,8 +1047,7 @@ public class UIGame6Root : MonoBehaviour
         }
         if (roomEnterInfo.isReconnect)
         {
-            ClientProto.FixRoomInfo _roomInfo = roomEnterInfo.roomInfo;
-            Poker7Proto.PveRoomPoker7Info _curRoomPrivate = JsonUtility.FromJson<Poker7Proto.PveRoomPoker7Info>(_roomInfo.fixRoomPrivate);
+            Poker7Proto.PveRoomPoker7Info _curRoomPrivate = JsonUtility.FromJson<Poker7Proto.PveRoomPoker7Info>(roomEnterInfo.roomInfo.fixRoomPrivate);
             // A reconnect whose sequence matches the one already applied is skipped, so the screen
             // is not rebuilt for the same state. A sequence of 0 always rebuilds.
             if (_curRoomPrivate.gameStatus.logicSeq != 0 && _curRoomPrivate.gameStatus.logicSeq == mLastLogicSeq)
@@ -1477,16 +1472,16 @@ public class UIGame6Root : MonoBehaviour
     {
         man = null;
         num = null;
-        UIGame6Config.GetSportModeImage(cardValue, out int n,out  int m,out  lableColor);
+        UIGame6Config.GetSportModeImage(cardValue, out int numIndex,out  int manIndex,out  lableColor);
         // The indexes from GetSportModeImage are range-checked, so a value with no image leaves
         // that sprite null.
-        if(0<=n && n < mLYMNumAry.Length)
+        if(0<=numIndex && numIndex < mLYMNumAry.Length)
         {
-            num = mLYMNumAry[n];
+            num = mLYMNumAry[numIndex];
         }
-        if (0<=m&& m < mLYMManAry.Length)
+        if (0<=manIndex&& manIndex < mLYMManAry.Length)
         {
-            man = mLYMManAry[m];
+            man = mLYMManAry[manIndex];
         }
     }
 
@@ -1849,8 +1844,7 @@ public class UIGame6Root : MonoBehaviour
     private void EndWinMusic(long sumScore)
     {
         // A total above 100000 plays the big-win sound instead of the normal one.
-        bool _IsBig = sumScore > 100000;
-        if (_IsBig)
+        if (sumScore > 100000)
         {
             LMMonoSingleton<SoundManager>.GetInstance().PlaySound(LMMonoSingleton<LocManager>.GetInstance().GetAudioLanguageText(localizationAudito.SevenPoker_GAME_WIN_BIG));
         }
