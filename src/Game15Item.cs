@@ -389,12 +389,12 @@ public class Game15Item : MonoBehaviour
         {
             // Copy of the loop index so each handler captures its own dropdown position, not the
             // final value of i.
-            int j = i;
+            int typeIndex = i;
             typeObj[i].onValueChanged.AddListener(delegate (int value)
             {
                 UIGame40Root.hjm().hjr(curItemId);
                 UIGame40Root.hjm().hjp();
-                OnTypeChanged(value, j);
+                OnTypeChanged(value, typeIndex);
             });
         }
     }

@@ -159,17 +159,17 @@ namespace Game7
 			// fight the first one over the same transforms.
 			StopTween();
 			// In flat mode every rect goes back to zero offset, zero rotation and unit scale.
-			Vector2 v1 = isTo3d ? UIGame7Config.Table3DPositionH : Vector2.zero;
-			Vector2 v1v = isTo3d ? UIGame7Config.Table3DPositionV : Vector2.zero;
-			Vector2 v2 = isTo3d ? UIGame7Config.Table3DRotationH : Vector2.zero;
-			Vector3 v3 = isTo3d ? UIGame7Config.Table3DScaleH : Vector3.one;
-			Vector3 v3v = isTo3d ? UIGame7Config.Table3DScaleV : Vector3.one;
-			TableTo3DTween(mTableImgH, v1, v2, v3, TableTweenersH, b);
-			TableTo3DTween(CurTableChipsItem.GetHorizontalRect(), v1, v2, v3, TableChipsTweenersH, b);
+			Vector2 positionH = isTo3d ? UIGame7Config.Table3DPositionH : Vector2.zero;
+			Vector2 positionV = isTo3d ? UIGame7Config.Table3DPositionV : Vector2.zero;
+			Vector2 rotationH = isTo3d ? UIGame7Config.Table3DRotationH : Vector2.zero;
+			Vector3 scaleH = isTo3d ? UIGame7Config.Table3DScaleH : Vector3.one;
+			Vector3 scaleV = isTo3d ? UIGame7Config.Table3DScaleV : Vector3.one;
+			TableTo3DTween(mTableImgH, positionH, rotationH, scaleH, TableTweenersH, b);
+			TableTo3DTween(CurTableChipsItem.GetHorizontalRect(), positionH, rotationH, scaleH, TableChipsTweenersH, b);
 			// The vertical table keeps a zero rotation in both modes; only the horizontal table is
 			// tilted.
-			TableTo3DTween(mTableImgV, v1v, Vector3.zero, v3v, TableTweenersV, b);
-			TableTo3DTween(CurTableChipsItem.GetVerticalRect(), v1v, Vector3.zero, v3v, TableChipsTweenersV, b);
+			TableTo3DTween(mTableImgV, positionV, Vector3.zero, scaleV, TableTweenersV, b);
+			TableTo3DTween(CurTableChipsItem.GetVerticalRect(), positionV, Vector3.zero, scaleV, TableChipsTweenersV, b);
 			if (b)
 			{
 				// The scale tween on the vertical chips rect is the last of the twelve tweens
@@ -264,13 +264,14 @@ namespace Game7
 			{
 				return mErrorBetSprite;
 			}
-			// ii records which chip sprite c already shows; the value is not read below.
-			int ii = 0;
+			// shownSpriteIndex records which chip sprite c already shows; the value is not read
+			// below.
+			int shownSpriteIndex = 0;
 			for (int i = 0; i < mChipsSprite.Length; i++)
 			{
 				if (c.sprite == mChipsSprite[i])
 				{
-					ii = i;
+					shownSpriteIndex = i;
 					break;
 				}
 			}
@@ -294,7 +295,7 @@ namespace Game7
 			{
 				return mChipsSprite[mChipsSprite.Length - 1];
 			}
-			bool flag = true;
+			bool useLastSprite = true;
 			if (UIGame7Root.Instance.CurAllBlind != null)
 			{
 				// The loop stops two entries before the end, so only the first Length-2 blind
@@ -306,12 +307,12 @@ namespace Game7
 					{
 						oneBetIndex = i;
 					}
-					// The flag stays true only when CurOneChips matches none of the checked blind
-					// levels. In that case the last sprite is returned instead of the range
+					// useLastSprite stays true only when CurOneChips matches none of the checked
+					// blind levels. In that case the last sprite is returned instead of the range
 					// sprite.
 					if (UIGame7Root.Instance.CurOneChips == UIGame7Root.Instance.CurAllBlind[i])
 					{
-						flag = false;
+						useLastSprite = false;
 					}
 				}
 				// Example: with blinds {10,50,100,500,1000} and a stake of 700, no range between
@@ -319,10 +320,10 @@ namespace Game7
 				oneBetIndex = oneBetIndex == -1 ? UIGame7Root.Instance.CurAllBlind.Length - 2 : oneBetIndex;
 				if (UIGame7Root.Instance.CurOneChips == UIGame7Root.Instance.CurAllBlind[UIGame7Root.Instance.CurAllBlind.Length - 2])
 				{
-					flag = false;
+					useLastSprite = false;
 				}
 			}
-			if (flag)
+			if (useLastSprite)
 			{
 				return mChipsSprite[mChipsSprite.Length - 1];
 			}
