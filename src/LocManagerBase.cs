@@ -1,5 +1,3 @@
-using System.Security.Cryptography;
-
 /// <summary>
 /// Contract each localisation manager fills in; Init must run before lookups are relied on.
 /// </summary>

@@ -30,10 +30,7 @@ internal sealed class UIBankRecordPageWlClick : MonoBehaviour, IPointerClickHand
 			LMMonoSingleton<SoundManager>.GetInstance().PlaySound(SoundType.Click);
 			// Keeps only the text before the first space, so "date time" yields the date; a label
 			// without a space is passed whole.
-			text = text.Split(new char[]
-			{
-				' '
-			})[0];
+			text = text.Split(' ')[0];
 			// Source defaults to Lobby, the first enum value, until a setter is called; other
 			// values do nothing.
 			switch (this.source)
@@ -55,10 +52,7 @@ internal sealed class UIBankRecordPageWlClick : MonoBehaviour, IPointerClickHand
 		{
 			string text = base.gameObject.transform.parent.Find("time").GetComponent<Text>().text;
 			LMMonoSingleton<SoundManager>.GetInstance().PlaySound(SoundType.Click);
-			text = text.Split(new char[]
-			{
-				' '
-			})[0];
+			text = text.Split(' ')[0];
 			switch (this.source)
 			{
 			case UIBankRecordPageWlClick.RecordSource.Lobby:
